@@ -1,0 +1,487 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+
+namespace evveVan.Engine
+{
+	public partial class FileConverter : DisposableObject
+	{
+		private unsafe void OnDestroy()
+		{
+			this.m_errors = null;
+			this.m_hits = null;
+			this.m_pIndexCache = null;
+			this.m_pObjIndexCache = null;
+			ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otFileConverter);
+			GC.KeepAlive(this);
+		}
+
+		public bool OutputToString
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return this.m_outputToString;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				this.m_outputToString = value;
+			}
+		}
+
+		public ConvertFlags Flags
+		{
+			get
+			{
+				return this.m_flags;
+			}
+			set
+			{
+				this.m_flags = value;
+			}
+		}
+
+		public int InputDocId
+		{
+			get
+			{
+				return this.m_inputDocId;
+			}
+			set
+			{
+				this.m_inputDocId = value;
+			}
+		}
+
+		public int InputTypeId
+		{
+			get
+			{
+				return this.m_inputTypeId;
+			}
+			set
+			{
+				this.m_inputTypeId = value;
+			}
+		}
+
+		public OutputFormats OutputFormat
+		{
+			get
+			{
+				return this.m_outputFormat;
+			}
+			set
+			{
+				this.m_outputFormat = value;
+			}
+		}
+
+		public int OutputStringMaxSize
+		{
+			get
+			{
+				return this.m_outputStringMaxSize;
+			}
+			set
+			{
+				this.m_outputStringMaxSize = value;
+			}
+		}
+
+		public int TimeoutSeconds
+		{
+			get
+			{
+				return this.m_timeoutSeconds;
+			}
+			set
+			{
+				this.m_timeoutSeconds = value;
+			}
+		}
+
+		public string AlphabetLocation
+		{
+			get
+			{
+				return this.m_alphabetLocation;
+			}
+			set
+			{
+				this.m_alphabetLocation = value;
+			}
+		}
+
+		public string AfterHit
+		{
+			get
+			{
+				return this.m_afterHit;
+			}
+			set
+			{
+				this.m_afterHit = value;
+			}
+		}
+
+		public string BaseHRef
+		{
+			get
+			{
+				return this.m_baseHRef;
+			}
+			set
+			{
+				this.m_baseHRef = value;
+			}
+		}
+
+		public string BeforeHit
+		{
+			get
+			{
+				return this.m_beforeHit;
+			}
+			set
+			{
+				this.m_beforeHit = value;
+			}
+		}
+
+		public string DocTypeTag
+		{
+			get
+			{
+				return this.m_docTypeTag;
+			}
+			set
+			{
+				this.m_docTypeTag = value;
+			}
+		}
+
+		public string Footer
+		{
+			get
+			{
+				return this.m_footer;
+			}
+			set
+			{
+				this.m_footer = value;
+			}
+		}
+
+		public string Header
+		{
+			get
+			{
+				return this.m_header;
+			}
+			set
+			{
+				this.m_header = value;
+			}
+		}
+
+		public string HtmlHead
+		{
+			get
+			{
+				return this.m_htmlHead;
+			}
+			set
+			{
+				this.m_htmlHead = value;
+			}
+		}
+
+		public string IndexRetrievedFrom
+		{
+			get
+			{
+				return this.m_indexRetrievedFrom;
+			}
+			set
+			{
+				this.m_indexRetrievedFrom = value;
+			}
+		}
+
+		public unsafe void SetIndexCache(IndexCache aCache)
+		{
+			this.m_pObjIndexCache = aCache;
+			if (aCache != null)
+			{
+				this.m_pIndexCache = aCache.getImplementation();
+				return;
+			}
+			this.m_pIndexCache = null;
+		}
+
+		public string InputFields
+		{
+			get
+			{
+				return this.m_inputFields;
+			}
+			set
+			{
+				this.m_inputFields = value;
+			}
+		}
+
+		public string InputFile
+		{
+			get
+			{
+				return this.m_inputFile;
+			}
+			set
+			{
+				this.m_inputFile = value;
+			}
+		}
+
+		public string InputText
+		{
+			get
+			{
+				return this.m_inputText;
+			}
+			set
+			{
+				this.m_inputText = value;
+			}
+		}
+
+		public byte[] InputBytes
+		{
+			get
+			{
+				return this.m_inputBytes;
+			}
+			set
+			{
+				this.m_inputBytes = value;
+			}
+		}
+
+		public Stream InputStream
+		{
+			get
+			{
+				return this.m_inputStream;
+			}
+			set
+			{
+				this.m_inputStream = value;
+			}
+		}
+
+		public int[] Hits
+		{
+			get
+			{
+				return this.m_hits;
+			}
+			set
+			{
+				this.m_hits = value;
+			}
+		}
+
+		public string[] HitsByWord
+		{
+			get
+			{
+				return this.m_hitsByWord;
+			}
+			set
+			{
+				this.m_hitsByWord = value;
+			}
+		}
+
+		public string OutputFile
+		{
+			get
+			{
+				return this.m_outputFile;
+			}
+			set
+			{
+				this.m_outputFile = value;
+			}
+		}
+
+		public string OutputString
+		{
+			get
+			{
+				return this.m_outputString;
+			}
+			set
+			{
+				this.m_outputString = value;
+			}
+		}
+
+		public JobErrorInfo Errors
+		{
+			get
+			{
+				return this.m_errors;
+			}
+			set
+			{
+				this.m_errors = value;
+			}
+		}
+
+		public TypeId DetectedTypeId
+		{
+			get
+			{
+				return this.m_detectedTypeId;
+			}
+			set
+			{
+				this.m_detectedTypeId = value;
+			}
+		}
+
+		public ExtractionOptions ExtractionOptions
+		{
+			get
+			{
+				return this.m_extractionOptions;
+			}
+			set
+			{
+				this.m_extractionOptions = value;
+			}
+		}
+
+		private unsafe void makeJob()
+		{
+			if (this.m_convertJob == null)
+			{
+				CInternalApiConvertJob* ptr = (CInternalApiConvertJob*)Module1.AllocateRaw(4792UL);
+				bool flag = false;
+				CInternalApiConvertJob* ptr2;
+				try
+				{
+					if (ptr != null)
+					{
+						ptr2 = Module1.fhj(ptr);
+					}
+					else
+					{
+						ptr2 = null;
+					}
+					flag = true;
+				}
+				finally
+				{
+					if (!flag)
+					{
+						Module1.delete((void*)ptr, 4792UL);
+					}
+				}
+				this.m_convertJob = (DFileConvertJob*)ptr2;
+			}
+			GC.KeepAlive(this);
+		}
+
+		protected override void DisposeUnmanagedItems()
+		{
+			this.freeJob();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.OnDestroy();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+				return;
+			}
+			base.Dispose(false);
+		}
+
+		private bool m_outputToString;
+
+		private ConvertFlags m_flags;
+
+		private int m_inputDocId;
+
+		private int m_inputTypeId;
+
+		private OutputFormats m_outputFormat;
+
+		private int m_outputStringMaxSize;
+
+		private int m_timeoutSeconds;
+
+		private string m_alphabetLocation;
+
+		private string m_afterHit;
+
+		private string m_baseHRef;
+
+		private string m_beforeHit;
+
+		private string m_docTypeTag;
+
+		private string m_footer;
+
+		private string m_header;
+
+		private string m_htmlHead;
+
+		private string m_indexRetrievedFrom;
+
+		private string m_inputFields;
+
+		private string m_inputFile;
+
+		private string m_inputText;
+
+		private byte[] m_inputBytes;
+
+		private Stream m_inputStream;
+
+		private int[] m_hits;
+
+		private string[] m_hitsByWord;
+
+		private string m_outputFile;
+
+		private string m_outputString;
+
+		private JobErrorInfo m_errors;
+
+		private TypeId m_detectedTypeId;
+
+		private ExtractionOptions m_extractionOptions;
+
+		private IndexCache m_pObjIndexCache;
+
+		private unsafe dtsIndexCache* m_pIndexCache;
+
+		private unsafe DFileConvertJob* m_convertJob;
+	}
+}

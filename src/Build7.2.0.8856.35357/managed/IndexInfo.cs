@@ -1,0 +1,43 @@
+using System;
+
+namespace evveVan.Engine
+{
+	public class IndexInfo
+	{
+		public IndexInfo()
+		{
+		}
+
+		public uint DocCount;
+
+		public ulong WordCount;
+
+		public uint Fragmentation;
+
+		public uint ObsoleteCount;
+
+		public DateTime CreatedDate;
+
+		public DateTime UpdatedDate;
+
+		public DateTime CompressedDate;
+
+		public ulong IndexSize;
+
+		public uint PercentFull;
+
+		public IndexingFlags Flags;
+
+		public uint StructureVersion;
+
+		public uint LastDocId;
+
+		public uint StartingDocId;
+
+		public ulong TotalDataSize;
+
+		public ulong TotalFileSize;
+
+		public ulong FileCountNotDocCount;
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Specialized;
+using System.Runtime.InteropServices;
+
+namespace evveVan.Engine
+{
+	public class JobErrorInfo : DisposableObject
+	{
+		public JobErrorInfo()
+		{
+		}
+
+		public int Count
+		{
+			get
+			{
+				return this.m_count;
+			}
+			set
+			{
+				this.m_count = value;
+			}
+		}
+
+		public string Message(int iWhichError)
+		{
+			if (iWhichError >= this.m_count)
+			{
+				GC.KeepAlive(this);
+				return null;
+			}
+			string result = this.MessageTable[iWhichError];
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public int Code(int iWhichError)
+		{
+			if (iWhichError >= this.m_count)
+			{
+				return 0;
+			}
+			return this.MessageCodeTable[iWhichError];
+		}
+
+		public string Arg1(int iWhichError)
+		{
+			if (iWhichError >= this.m_count)
+			{
+				GC.KeepAlive(this);
+				return null;
+			}
+			string result = this.Arg1Table[iWhichError];
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		public string Arg2(int iWhichError)
+		{
+			if (iWhichError >= this.m_count)
+			{
+				GC.KeepAlive(this);
+				return null;
+			}
+			string result = this.Arg2Table[iWhichError];
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool HasErrorCode(ErrorCodes aCode)
+		{
+			int num = 0;
+			int num2 = this.m_count;
+			if (0 < num2)
+			{
+				int[] messageCodeTable = this.MessageCodeTable;
+				do
+				{
+					if (messageCodeTable[num] == (int)aCode)
+					{
+						return true;
+					}
+					num++;
+				}
+				while (num < num2);
+			}
+			return false;
+		}
+
+		private int m_count;
+
+		protected StringCollection MessageTable;
+
+		protected StringCollection Arg1Table;
+
+		protected StringCollection Arg2Table;
+
+		protected int[] MessageCodeTable;
+	}
+}

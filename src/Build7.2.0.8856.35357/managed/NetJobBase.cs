@@ -1,0 +1,168 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Threading;
+
+namespace evveVan.Engine
+{
+	public abstract partial class NetJobBase : DisposableObject
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		public abstract bool Execute();
+
+		public unsafe NetJobBase(sbyte* aName)
+		{
+			this.bExecuting = false;
+			bool flag = false;
+			try
+			{
+				this.name = aName;
+				JobErrorInfo jobErrorInfo = new JobErrorInfo();
+				this.m_errors = jobErrorInfo;
+				this.pJob = null;
+				this.pOptions = null;
+				dtsErrorInfo* ptr = (dtsErrorInfo*)Module1.AllocateRaw(120UL);
+				bool flag2 = false;
+				dtsErrorInfo* ptr2;
+				try
+				{
+					if (ptr != null)
+					{
+						ptr2 = Module1.eaz(ptr, 100, 8192);
+					}
+					else
+					{
+						ptr2 = null;
+					}
+					flag2 = true;
+				}
+				finally
+				{
+					if (!flag2)
+					{
+						Module1.delete((void*)ptr, 120UL);
+					}
+				}
+				this.pErrorInfo = ptr2;
+				GC.KeepAlive(this);
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void OnDestroy()
+		{
+		}
+
+		public JobErrorInfo Errors
+		{
+			get
+			{
+				return this.m_errors;
+			}
+			set
+			{
+				this.m_errors = value;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool SetExecuting([MarshalAs(UnmanagedType.U1)] bool v)
+		{
+			bool result = true;
+			Monitor.Enter(this);
+			if (v && this.bExecuting)
+			{
+				result = false;
+			}
+			else
+			{
+				this.bExecuting = v;
+			}
+			Monitor.Exit(this);
+			return result;
+		}
+
+		protected unsafe void reportError(sbyte* s)
+		{
+			dtsErrorInfo* ptr = this.pErrorInfo;
+			if (ptr != null)
+			{
+				Module1.erz(ptr, -1, s, 0L, 0L);
+			}
+			GC.KeepAlive(this);
+		}
+
+		protected unsafe override void DisposeUnmanagedItems()
+		{
+			this.freeJob();
+			DOptions* options = this.pOptions;
+			if (options != null)
+			{
+				DOptions* value = options;
+				Module1.fhh(value);
+				Module1.delete((void*)value, 7896UL);
+				this.pOptions = null;
+			}
+			dtsErrorInfo* ptr = this.pErrorInfo;
+			if (ptr != null)
+			{
+				dtsErrorInfo* value2 = ptr;
+				Module1.eay(value2);
+				Module1.delete((void*)value2, 120UL);
+				this.pErrorInfo = null;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		protected bool IsThreadDoneImp()
+		{
+			return this.IsThreadDoneWaitImp(0);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+				return;
+			}
+			base.Dispose(false);
+		}
+
+		private JobErrorInfo m_errors;
+
+		private unsafe sbyte* name;
+
+		private unsafe DJobBase* pJob;
+
+		private unsafe DOptions* pOptions;
+
+		private bool bExecuting;
+
+		private bool bDone;
+
+		private unsafe dtsErrorInfo* pErrorInfo;
+
+		private IAsyncResult asrExecutingResult;
+
+		private NetJobBase.ExecuteDelegate executingDelegate;
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public delegate bool ExecuteDelegate();
+	}
+}

@@ -1,0 +1,9 @@
+namespace evveVan.Engine
+{
+    public enum AbortValue
+    {
+        Continue,
+        Cancel = -1,
+        CancelImmediately = -2
+    }
+}

@@ -1,0 +1,11 @@
+namespace evveVan.Engine
+{
+    public enum BinaryFilesSettings
+    {
+        dtsoFilterBinary = 1,
+        dtsoIndexBinary,
+        dtsoIndexSkipBinary,
+        dtsoFilterBinaryUnicode,
+        dtsoIndexBinaryNoContent
+    }
+}

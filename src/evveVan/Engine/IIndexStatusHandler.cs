@@ -1,0 +1,8 @@
+namespace evveVan.Engine
+{
+    public interface IIndexStatusHandler
+    {
+        AbortValue CheckForAbort();
+        void OnProgressUpdate(IndexProgressInfo info);
+    }
+}

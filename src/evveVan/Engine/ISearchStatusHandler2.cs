@@ -1,0 +1,7 @@
+namespace evveVan.Engine
+{
+    public interface ISearchStatusHandler2 : ISearchStatusHandler
+    {
+        void OnProgressUpdate(SearchProgressInfo info);
+    }
+}

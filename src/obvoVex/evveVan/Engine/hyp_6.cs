@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[StructLayout(LayoutKind.Sequential, Size = 48), NativeCppClass]
+internal struct CUiStringFromUtf8
+{
+    private long _data;
+}

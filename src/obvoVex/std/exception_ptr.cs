@@ -1,0 +1,21 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Microsoft.VisualC;
+using vc.cppcli.modopts;
+using vc.cppcli.attributes.u;
+using g;
+
+namespace std
+{
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
+internal struct exception_ptr
+{
+    [SpecialName]
+    public static unsafe void Destroy(exception_ptr* A_0)
+    {
+      Module1.__ExceptionPtrDestroy((void*)A_0);
+    }
+
+    private long _data;
+}
+}

@@ -1,0 +1,9 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[StructLayout(LayoutKind.Sequential, Size = 12), NativeCppClass]
+internal struct NativeWidthRecord
+{
+    private int _data;
+}
