@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -245,6 +247,145 @@ mCreateCompatibleIndexPath;
 		}	//	OnDesignerInit
 
 		protected unsafe CApiIndexJobForNet*  indexJob ;		//	implementation
+
+		private List<IntPtr> mDocStrings = new List<IntPtr> ();		//	the data source's current document
+
+		/// <summary>Creates an index job</summary>
+		public unsafe IndexJob ()
+			: base ( ( sbyte * ) Unsafe.AsPointer ( ref MemoryMarshal.GetReference ( "IndexJob"u8 ) ) )
+		{
+			mFoldersToIndex		=	new StringCollection ()	;
+			mIncludeFilters		=	new StringCollection ()	;
+			mExcludeFilters		=	new StringCollection ()	;
+			mStoredFields		=	new StringCollection ()	;
+			mEnumerableFields	=	new StringCollection ()	;
+			mIndexesToMerge		=	new StringCollection ()	;
+			ApiObjectCounter.OnCreate ( ApiObjectCounter.ApiObjectType.otIndexJob
+			)				            ;
+		}
+
+		/// <summary>Run the index job: create, add, remove, compress, merge or verify as the Action properties say</summary>
+		/// <returns>True if the job reported no error</returns>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override unsafe bool Execute ()
+		{
+			dtsIndexJob	job	=	default ( dtsIndexJob )	;
+			if ( ! beginJob ( & job . callback ) )
+			{	return false	;
+			}
+			List<IntPtr> strings	=	new List<IntPtr> ()	;
+			job . indexPath			=	Converters.MakeUtf8 ( mIndexPath	,	strings )	;
+			job . actionCreate		=	mActionCreate			?	1	:	0	;
+			job . actionAdd			=	mActionAdd				?	1	:	0	;
+			job . actionRemoveListed	=	mActionRemoveListed	?	1	:	0	;
+			job . actionRemoveDeleted	=	mActionRemoveDeleted	?	1	:	0	;
+			job . actionCompress	=	mActionCompress			?	1	:	0	;
+			job . actionVerify		=	mActionVerify			?	1	:	0	;
+			job . actionMerge		=	mActionMerge			?	1	:	0	;
+			job . indexingFlags		=	( int ) mIndexingFlags
+					|	( mCreateCaseSensitive	?	( int ) IndexingFlags.dtsIndexCreateCaseSensitive	:	0 )
+					|	( mCreateAccentSensitive	?	( int ) IndexingFlags.dtsIndexCreateAccentSensitive	:	0 )
+					|	( mCreateRelativePaths	?	( int ) IndexingFlags.dtsIndexCreateRelativePaths	:	0 )	;
+			job . startingDocId		=	mStartingDocId	;
+			job . foldersToIndex	=	Converters.MakeUtf8List ( mFoldersToIndex	,	strings )	;
+			job . includeFilters	=	Converters.MakeUtf8List ( mIncludeFilters	,	strings )	;
+			job . excludeFilters	=	Converters.MakeUtf8List ( mExcludeFilters	,	strings )	;
+			job . storedFields		=	Converters.MakeUtf8List ( mStoredFields	,	strings )	;
+			job . indexesToMerge	=	Converters.MakeUtf8List ( mIndexesToMerge	,	strings )	;
+			job . toRemoveListName	=	Converters.MakeUtf8 ( mToRemoveListName	,	strings )	;
+			job . toAddFileListName	=	Converters.MakeUtf8 ( mToAddFileListName	,	strings )	;
+			job . createCompatibleIndexPath	=	Converters.MakeUtf8 ( mCreateCompatibleIndexPath	,	strings )	;
+			if ( mDataSourceToIndex != null )
+			{	job . pDataSourceCallBack	=	& IndexJob.dataSourceCallBack	;
+			}
+			short result	=	0	;
+			Module1.dtssDoIndexJob ( & job	,	& result )	;
+			Converters.FreeAll ( strings )	;
+			Converters.FreeAll ( mDocStrings )	;
+			return endJob ()	;
+		}
+
+		/// <summary>evveVan .NET wrapper specific method: hands the data source's documents to the engine</summary>
+		private static unsafe int dataSourceCallBack ( IntPtr data, int command, dtsDataSourceDoc* doc )
+		{
+			IndexJob	job		=	( IndexJob ) GCHandle.FromIntPtr ( data ) . Target	;
+			DataSource	source	=	job . mDataSourceToIndex	;
+			List<IntPtr> strings	=	job . mDocStrings	;
+			Converters.FreeAll ( strings )	;
+			if ( command == 0 )
+			{	return source . Rewind ()	?	1	:	0	;
+			}
+			if ( ! source . GetNextDoc () )
+			{	return 0	;
+			}
+			doc -> name			=	Converters.MakeUtf8 ( source . DocName	,	strings )	;
+			doc -> displayName	=	Converters.MakeUtf8 ( source . DocDisplayName	,	strings )	;
+			doc -> text			=	Converters.MakeUtf8 ( source . DocText	,	strings )	;
+			doc -> fields		=	Converters.MakeUtf8 ( source . DocFields	,	strings )	;
+			doc -> isFile		=	source . DocIsFile	?	1	:	0	;
+			doc -> modifiedTicks	=	( source . DocModifiedDate is DateTime modified )	?	modified . Ticks	:	0	;
+			doc -> createdTicks		=	( source . DocCreatedDate is DateTime created )	?	created . Ticks	:	0	;
+			doc -> wasError		=	source . WasDocError	?	1	:	0	;
+			doc -> error		=	Converters.MakeUtf8 ( source . DocError	,	strings )	;
+			byte[] bytes	=	source . HaveDocBytes	?	source . DocBytes	:	null	;
+			if ( bytes == null && source . DocStream != null )
+			{	MemoryStream memoryStream	=	new MemoryStream ()	;
+				source . DocStream . CopyTo ( memoryStream )	;
+				bytes	=	memoryStream . ToArray ()	;
+			}
+			if ( bytes != null )
+			{	IntPtr copy	=	Marshal.AllocCoTaskMem ( bytes . Length + 1 )	;
+				Marshal.Copy ( bytes	,	0	,	copy	,	bytes . Length )	;
+				strings . Add ( copy )	;
+				doc -> bytes		=	( byte * ) copy	;
+				doc -> byteCount	=	bytes . Length	;
+			}
+			return 1	;
+		}
+
+		/// <summary>evveVan .NET wrapper specific method: passes the engine's progress and abort checks to the StatusHandler</summary>
+		protected override unsafe int onMessage ( dtsMessage* m )
+		{
+			int answer	=	base . onMessage ( m )	;
+			IIndexStatusHandler handler	=	mStatusHandler	;
+			if ( handler == null )
+			{	return answer	;
+			}
+			if ( m -> command == ( int ) MessageCode.dtsnCheckForAbort )
+			{	return ( answer != 0 )	?	answer	:	( int ) handler . CheckForAbort ()	;
+			}
+			dtsIndexProgressInfo* p	=	( dtsIndexProgressInfo * ) m -> info	;
+			if ( p != null )
+			{	IndexProgressInfo info	=	new IndexProgressInfo ()	;
+				info . UpdateType		=	( MessageCode ) m -> command	;
+				info . Step				=	( IndexingStep ) p -> step	;
+				info . IndexPath		=	Converters.MakeNetString ( p -> indexPath )	;
+				info . PercentDone		=	p -> percentDone	;
+				info . File . Name		=	Converters.MakeNetString ( p -> fileName )	;
+				info . File . DisplayName	=	Converters.MakeNetString ( p -> fileDisplayName )	;
+				info . File . OpenFailMessage	=	Converters.MakeNetString ( p -> fileOpenFailMessage )	;
+				info . File . TypeId	=	( TypeId ) p -> fileTypeId	;
+				info . File . DocId		=	p -> fileDocId	;
+				info . File . WordCount	=	p -> fileWordCount	;
+				info . File . Size		=	( int ) p -> fileSize	;
+				info . FilesToIndex		=	p -> filesToIndex	;
+				info . FilesRead		=	p -> filesRead	;
+				info . DocsRead			=	p -> docsRead	;
+				info . FilesToCheck		=	p -> filesToCheck	;
+				info . FilesChecked		=	p -> filesChecked	;
+				info . BinaryCount		=	p -> binaryCount	;
+				info . OpenFailures		=	p -> openFailures	;
+				info . DocsInIndex		=	p -> docsInIndex	;
+				info . WordsInIndex		=	p -> wordsInIndex	;
+				info . BytesToIndex64	=	p -> bytesToIndex	;
+				info . BytesRead64		=	p -> bytesRead	;
+				info . BytesToIndexKB	=	( uint ) ( p -> bytesToIndex / 1024 )	;
+				info . BytesReadKB		=	( uint ) ( p -> bytesRead / 1024 )	;
+				info . ElapsedSeconds	=	p -> elapsedSeconds	;
+				handler . OnProgressUpdate ( info )	;
+			}
+			return answer	;
+		}
 
 
 		/// <summary>Execute the index job in a separate thread from the process thread</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
@@ -110,6 +111,39 @@ bool mOutputToString;
 		private void OnDesignerInit ()
 		{
 		}	//	OnDesignerInit
+
+		/// <summary>Creates a list index job</summary>
+		public unsafe ListIndexJob ()
+			: base ( ( sbyte * ) Unsafe.AsPointer ( ref MemoryMarshal.GetReference ( "ListIndexJob"u8 ) ) )
+		{
+			ApiObjectCounter.OnCreate ( ApiObjectCounter.ApiObjectType.otListIndexJob
+			)				            ;
+		}
+
+		/// <summary>Write the list of the index's words, files or fields</summary>
+		/// <returns>True if the job reported no error</returns>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override unsafe bool Execute ()
+		{
+			dtsListIndexJob	job	=	default ( dtsListIndexJob )	;
+			if ( ! beginJob ( & job . callback ) )
+			{	return false	;
+			}
+			List<IntPtr> strings	=	new List<IntPtr> ()	;
+			job . indexPath				=	Converters.MakeUtf8 ( mIndexPath	,	strings )	;
+			job . outputFile			=	Converters.MakeUtf8 ( mOutputFile	,	strings )	;
+			job . toMatch				=	Converters.MakeUtf8 ( mToMatch	,	strings )	;
+			job . listIndexFlags		=	( int ) mListIndexFlags	;
+			job . outputToString		=	mOutputToString	?	1	:	0	;
+			job . outputStringMaxSize	=	mOutputStringMaxSize	;
+			short result	=	0	;
+			Module1.dtssListIndex ( & job	,	& result )	;
+			if ( mOutputToString )
+			{	mOutputString	=	Converters.TakeEngineString ( job . outputString )	;
+			}
+			Converters.FreeAll ( strings )	;
+			return endJob ()	;
+		}
 
 
 

@@ -10,6 +10,15 @@ namespace evveVan.Engine
 	{
 		protected unsafe dtsSearchFilter *	m_searchFilter		;
 
+        /// <summary>Creates an empty search filter</summary>
+		public unsafe SearchFilter ()
+		{
+			m_searchFilter	=	( dtsSearchFilter * )	Module1.AllocateRaw ( 8 )	;
+			*	( Int64 *	)	m_searchFilter	=	Module1.dtsSF_Alloc ()	;
+			ApiObjectCounter.OnCreate ( ApiObjectCounter.ApiObjectType.otSearchFilter
+			)				            ;
+		}
+
 		private void OnDesignerInit ()
 		{
 			ApiObjectCounter.OnDelete ( ApiObjectCounter.ApiObjectType.otSearchFilter
@@ -139,6 +148,22 @@ namespace evveVan.Engine
         ///</remarks>
 		public Int32[]	GetItems ( Int32 whichIndex )
 		{	return	getIndexSelections	( whichIndex );
+		}
+        /// <summary>Doc ids that the filter selects in one index</summary>
+		protected unsafe Int32[] getIndexSelections ( Int32 whichIndex )
+		{
+			Int32[] items	=	new Int32 [ 0 ]	;
+			if ( m_searchFilter	!=	null	&&	*	( Int64 *	)	m_searchFilter	!=	0	)
+			{
+				Int64 array	=	Module1.dtsSF_GetItems ( *	( Int64 *	)	m_searchFilter	,	whichIndex	)	;
+				items	=	new Int32 [ Module1.dtssIntArrayGetLength ( array ) ]	;
+				fixed ( Int32 * p = items )
+				{	Module1.dtssIntArrayGetItems ( array	,	p	,	items . Length	)	;
+				}
+				Module1.dtssIntArrayDelete ( array )	;
+			}
+			GC.KeepAlive ( this ) ;
+			return items	;
 		}
         /// <summary>Provide access to implementation of the returned filter </summary>
         /// <returns>Returns pointer to the search filter </returns>

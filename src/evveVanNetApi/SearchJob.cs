@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
@@ -349,6 +351,110 @@ namespace evveVan.Engine
 		protected unsafe dtsIndexCache*		m_pIndexCache		;
 		protected bool						m_fNeedResults		;
 		protected bool						m_resultsReady		;
+
+		/// <summary>Creates a search job</summary>
+		public unsafe SearchJob ()
+			: base ( ( sbyte * ) Unsafe.AsPointer ( ref MemoryMarshal.GetReference ( "SearchJob"u8 ) ) )
+		{	IndexesToSearch			=	new StringCollection ()	;
+			IncludeFilters			=	new StringCollection ()	;
+			ExcludeFilters			=	new StringCollection ()	;
+			FoldersToSearch			=	new StringCollection ()	;
+			ApiObjectCounter.OnCreate ( ApiObjectCounter.ApiObjectType.otSearchJob
+			)					            ;
+		}
+
+        /// <summary>Run the search: afterwards HitCount, FileCount, Results and ResultsAsFilter hold what it found</summary>
+        /// <returns>True if the job reported no error</returns>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override unsafe bool Execute ()
+		{
+			dtsSearchJob	job	=	default ( dtsSearchJob )	;
+			if ( ! beginJob ( & job . callback ) )
+			{	return false	;
+			}
+			m_resultsReady	=	false	;
+			List<IntPtr> strings	=	new List<IntPtr> ()	;
+			job . request				=	Converters.MakeUtf8 ( mRequest	,	strings )	;
+			job . booleanConditions		=	Converters.MakeUtf8 ( mBooleanConditions	,	strings )	;
+			job . fileConditions		=	Converters.MakeUtf8 ( mFileConditions	,	strings )	;
+			job . fieldWeights			=	Converters.MakeUtf8 ( mFieldWeights	,	strings )	;
+			job . indexesToSearch		=	Converters.MakeUtf8List ( IndexesToSearch	,	strings )	;
+			job . foldersToSearch		=	Converters.MakeUtf8List ( FoldersToSearch	,	strings )	;
+			job . includeFilters		=	Converters.MakeUtf8List ( IncludeFilters	,	strings )	;
+			job . excludeFilters		=	Converters.MakeUtf8List ( ExcludeFilters	,	strings )	;
+			job . searchFlags			=	( int ) mSearchFlags	;
+			job . fuzziness				=	mFuzziness	;
+			job . maxFilesToRetrieve	=	mMaxFilesToRetrieve	;
+			job . autoStopLimit			=	mAutoStopLimit	;
+			job . timeoutSeconds		=	mTimeoutSeconds	;
+			job . maxSearchRequestLength	=	mMaxSearchRequestLength	;
+			job . indexCache			=	( m_pIndexCache != null )	?	m_pIndexCache -> cache	:	0	;
+			DSearchResults* results	=	Module1.evg ( ( DSearchResults * ) Module1.AllocateRaw ( 960 )	,	mMaxFilesToRetrieve	,	0 )	;
+			job . results				=	results -> results	;
+			if ( mWantResultsAsFilter )
+			{	mResultsAsFilter			=	new SearchFilter ()	;
+				job . outputSearchFilter	=	* ( Int64 * ) mResultsAsFilter . getImplementation ()	;
+			}
+			short result	=	0	;
+			Module1.dtssDoSearchJob ( & job	,	& result )	;
+			mHitCount		=	job . hitCount	;
+			mFileCount		=	job . fileCount	;
+			mResults		=	new SearchResults ()	;
+			mResults . setImplementation ( results )	;
+			Converters.FreeAll ( strings )	;
+			m_resultsReady	=	true	;
+			return endJob ()	;
+		}
+
+		/// <summary>evveVan .NET wrapper specific method: passes the engine's messages to the StatusHandler</summary>
+		protected override unsafe int onMessage ( dtsMessage* m )
+		{
+			int answer	=	base . onMessage ( m )	;
+			ISearchStatusHandler handler	=	mStatusHandler	;
+			if ( handler == null )
+			{	return answer	;
+			}
+			if ( m -> command == ( int ) MessageCode.dtsnCheckForAbort )
+			{	return ( answer != 0 )	?	answer	:	( int ) handler . CheckForAbort ()	;
+			}
+			if ( m -> command == ( int ) MessageCode.dtsnSearchFound )
+			{	dtsSearchResultsItem* p	=	( dtsSearchResultsItem * ) m -> info	;
+				SearchResultsItem item	=	SearchResults.makeItem ( p )	;
+				handler . OnFound ( item )	;
+				if ( item . ChangedItemScore )
+				{	p -> score	=	item . Score	;
+				}
+				return item . VetoThisItem	?	1	:	0	;
+			}
+			dtsSearchProgressInfo* progress	=	( dtsSearchProgressInfo * ) m -> info	;
+			if ( progress == null )
+			{	return answer	;
+			}
+			if ( m -> command == ( int ) MessageCode.dtsnSearchWhere )
+			{	if ( progress -> fileName != null )
+				{	handler . OnSearchingFile ( Converters.MakeNetString ( progress -> fileName ) )	;
+				}
+				else
+				{	handler . OnSearchingIndex ( Converters.MakeNetString ( progress -> indexPath ) )	;
+				}
+			}
+			ISearchStatusHandler2 handler2	=	handler as ISearchStatusHandler2	;
+			if ( handler2 != null )
+			{	SearchProgressInfo info	=	new SearchProgressInfo ()	;
+				info . UpdateType		=	( MessageCode ) m -> command	;
+				info . IndexPath		=	Converters.MakeNetString ( progress -> indexPath )	;
+				info . File . Name		=	Converters.MakeNetString ( progress -> fileName )	;
+				info . File . TypeId	=	( TypeId ) progress -> fileTypeId	;
+				info . File . WordCount	=	progress -> fileWordCount	;
+				info . File . Size		=	progress -> fileSize	;
+				info . FilesToSearch	=	progress -> filesToSearch	;
+				info . FilesSearched	=	progress -> filesSearched	;
+				info . TotalHitCount	=	progress -> totalHitCount	;
+				info . TotalFileCount	=	progress -> totalFileCount	;
+				handler2 . OnProgressUpdate ( info )	;
+			}
+			return answer	;
+		}
 
 		/// <summary>	Check if the job has done executing and its results are ready</summary>
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -9,6 +10,90 @@ namespace evveVan.Engine
 {
 	public partial class FileConverter : DisposableObject
 	{
+		public FileConverter()
+		{
+			this.m_errors = new JobErrorInfo();
+			this.m_extractionOptions = new ExtractionOptions();
+			ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otFileConverter);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool Execute()
+		{
+			this.freeJob();
+			this.makeJob();
+			DFileConvertJob* convertJob = this.m_convertJob;
+			dtsFileConvertJob2* job = &convertJob->job;
+			List<IntPtr> strings = new List<IntPtr>();
+			job->inputFile = Converters.MakeUtf8(this.m_inputFile, strings);
+			job->inputText = Converters.MakeUtf8(this.m_inputText, strings);
+			job->inputDocId = this.m_inputDocId;
+			job->indexRetrievedFrom = Converters.MakeUtf8(this.m_indexRetrievedFrom, strings);
+			job->indexCache = (this.m_pIndexCache != null) ? this.m_pIndexCache->cache : 0L;
+			job->inputTypeId = this.m_inputTypeId;
+			job->inputFields = Converters.MakeUtf8(this.m_inputFields, strings);
+			job->outputFormat = (int)this.m_outputFormat;
+			job->outputFile = Converters.MakeUtf8(this.m_outputFile, strings);
+			job->outputToString = this.m_outputToString ? 1 : 0;
+			job->outputStringMaxSize = this.m_outputStringMaxSize;
+			job->beforeHit = Converters.MakeUtf8(this.m_beforeHit, strings);
+			job->afterHit = Converters.MakeUtf8(this.m_afterHit, strings);
+			job->header = Converters.MakeUtf8(this.m_header, strings);
+			job->footer = Converters.MakeUtf8(this.m_footer, strings);
+			job->htmlHead = Converters.MakeUtf8(this.m_htmlHead, strings);
+			job->baseHRef = Converters.MakeUtf8(this.m_baseHRef, strings);
+			job->docTypeTag = Converters.MakeUtf8(this.m_docTypeTag, strings);
+			job->flags = (int)this.m_flags;
+			job->timeoutSeconds = this.m_timeoutSeconds;
+			ExtractionOptions extractionOptions = this.m_extractionOptions;
+			if (extractionOptions != null)
+			{
+				job->extractionFlags = (int)extractionOptions.Flags;
+				job->extractionOutputLocation = Converters.MakeUtf8(extractionOptions.OutputLocation, strings);
+				job->extractionOutputFileListName = Converters.MakeUtf8(extractionOptions.OutputFileListName, strings);
+				job->extractionFilenamePrefix = Converters.MakeUtf8(extractionOptions.FilenamePrefix, strings);
+			}
+			byte[] input = this.m_inputBytes;
+			if (input == null && this.m_inputStream != null)
+			{
+				MemoryStream memoryStream = new MemoryStream();
+				this.m_inputStream.CopyTo(memoryStream);
+				input = memoryStream.ToArray();
+			}
+			short result = 0;
+			fixed (byte* bytes = input)
+			{
+				fixed (int* hits = this.m_hits)
+				{
+					job->inputBytes = bytes;
+					job->inputByteCount = (input != null) ? input.Length : 0;
+					job->hits = hits;
+					job->hitCount = (this.m_hits != null) ? this.m_hits.Length : 0;
+					Module1.dtssConvertFile2(job, &result);
+				}
+			}
+			this.m_detectedTypeId = (TypeId)job->detectedTypeId;
+			if (this.m_outputToString)
+			{
+				this.m_outputString = Converters.TakeEngineString(job->outputString);
+			}
+			Converters.FreeAll(strings);
+			this.m_errors.SetErrors(&convertJob->errorInfo);
+			GC.KeepAlive(this);
+			return this.m_errors.Count == 0;
+		}
+
+		private unsafe void freeJob()
+		{
+			DFileConvertJob* convertJob = this.m_convertJob;
+			if (convertJob != null)
+			{
+				Module1.eay(&convertJob->errorInfo);
+				Module1.delete((void*)convertJob, 4792UL);
+				this.m_convertJob = null;
+			}
+		}
+
 		private unsafe void OnDestroy()
 		{
 			this.m_errors = null;

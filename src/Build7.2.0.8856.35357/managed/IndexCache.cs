@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -7,6 +8,14 @@ namespace evveVan.Engine
 {
 	public partial class IndexCache : DisposableObject
 	{
+		public unsafe IndexCache(int maxCount)
+		{
+			this.m_maxCount = maxCount;
+			this.pCache = (dtsIndexCache*)Module1.AllocateRaw(16UL);
+			this.pCache->cache = Module1.dtsIndexCache_Alloc(maxCount, 0);
+			ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otIndexCache);
+		}
+
 		private void OnDestroy()
 		{
 			this.DisposeUnmanagedItems();
@@ -76,6 +85,25 @@ namespace evveVan.Engine
 		public unsafe dtsIndexCache* getImplementation()
 		{
 			return this.pCache;
+		}
+
+		protected unsafe void updateOptions()
+		{
+			dtsIndexCacheOptions options;
+			options.autoReopenTime = this.m_autoReopenTime;
+			options.autoCloseTime = this.m_autoCloseTime;
+			Module1.dtsIndexCache_SetOptions(this.pCache->cache, &options);
+			GC.KeepAlive(this);
+		}
+
+		protected unsafe void updateStatus()
+		{
+			dtsIndexCacheStatus status;
+			Module1.dtsIndexCache_GetStatus(this.pCache->cache, &status);
+			this.m_openIndexCount = status.openIndexCount;
+			this.m_inUseCount = status.inUseCount;
+			this.m_hitCount = status.hitCount;
+			GC.KeepAlive(this);
 		}
 
 		protected unsafe override void DisposeUnmanagedItems()

@@ -88,6 +88,24 @@ namespace evveVan.Engine
 			return false;
 		}
 
+		internal unsafe void SetErrors(dtsErrorInfo* info)
+		{
+			int count = info->count;
+			this.MessageTable = new StringCollection();
+			this.Arg1Table = new StringCollection();
+			this.Arg2Table = new StringCollection();
+			this.MessageCodeTable = new int[count];
+			for (int i = 0; i < count; i++)
+			{
+				this.MessageTable.Add(Converters.MakeNetString(info->messages[i]));
+				this.Arg1Table.Add(Converters.MakeNetString(info->args1[i]));
+				this.Arg2Table.Add(Converters.MakeNetString(info->args2[i]));
+				this.MessageCodeTable[i] = info->codes[i];
+			}
+			this.m_count = count;
+			GC.KeepAlive(this);
+		}
+
 		private int m_count;
 
 		protected StringCollection MessageTable;

@@ -3,6 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace evveVan.Engine
 {
@@ -100,6 +101,80 @@ namespace evveVan.Engine
 			GC.KeepAlive(this);
 		}
 
+		protected void ExecuteInThreadImp()
+		{
+			this.executingDelegate = new NetJobBase.ExecuteDelegate(this.Execute);
+			this.asrExecutingResult = Task.Run(() => this.executingDelegate());
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		protected bool IsThreadDoneWaitImp(int millisecondsToWait)
+		{
+			IAsyncResult result = this.asrExecutingResult;
+			if (result != null)
+			{
+				result.AsyncWaitHandle.WaitOne(millisecondsToWait);
+			}
+			return this.bDone;
+		}
+
+		protected void AbortThread(AbortValue abortValue)
+		{
+			this.abortValue = abortValue;
+		}
+
+		protected unsafe void freeJob()
+		{
+			DJobBase* job = this.pJob;
+			if (job != null)
+			{
+				GCHandle.FromIntPtr(job->reportData).Free();
+				Module1.delete((void*)job, 16UL);
+				this.pJob = null;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		protected unsafe bool beginJob(dtsReportCallback* callback)
+		{
+			if (!this.SetExecuting(true))
+			{
+				return false;
+			}
+			this.bDone = false;
+			Module1.eay(this.pErrorInfo);
+			Module1.eaz(this.pErrorInfo, 100, 8192);
+			DJobBase* job = (DJobBase*)Module1.AllocateRaw(16UL);
+			job->reportData = GCHandle.ToIntPtr(GCHandle.Alloc(this));
+			this.pJob = job;
+			callback->pReportCallBack = &NetJobBase.reportCallBack;
+			callback->pReportData = job->reportData;
+			return true;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		protected unsafe bool endJob()
+		{
+			this.freeJob();
+			this.m_errors.SetErrors(this.pErrorInfo);
+			this.abortValue = AbortValue.Continue;
+			this.bDone = true;
+			this.SetExecuting(false);
+			GC.KeepAlive(this);
+			return this.m_errors.Count == 0;
+		}
+
+		private static unsafe int reportCallBack(IntPtr data, dtsMessage* m)
+		{
+			return ((NetJobBase)GCHandle.FromIntPtr(data).Target).onMessage(m);
+		}
+
+		protected virtual unsafe int onMessage(dtsMessage* m)
+		{
+			Module1.ReportToErrorInfo((IntPtr)this.pErrorInfo, m);
+			return (m->command == (int)MessageCode.dtsnCheckForAbort) ? (int)this.abortValue : 0;
+		}
+
 		protected unsafe override void DisposeUnmanagedItems()
 		{
 			this.freeJob();
@@ -161,6 +236,8 @@ namespace evveVan.Engine
 		private IAsyncResult asrExecutingResult;
 
 		private NetJobBase.ExecuteDelegate executingDelegate;
+
+		private AbortValue abortValue;
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public delegate bool ExecuteDelegate();

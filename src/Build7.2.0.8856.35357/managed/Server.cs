@@ -8,6 +8,16 @@ namespace evveVan.Engine
 {
 	public class Server : IDisposable
 	{
+		public unsafe Server()
+		{
+			dtsVersionInfo version;
+			Module1.dtssVersionEx(&version);
+			this.m_majorVersion = version.majorVersion;
+			this.m_minorVersion = version.minorVersion;
+			this.m_build = version.build;
+			ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otServer);
+		}
+
 		private void OnDestroy()
 		{
 			ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otServer);

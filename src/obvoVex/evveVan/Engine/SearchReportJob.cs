@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -39,6 +40,105 @@ public partial class SearchReportJob : DisposableObject
     public string OutputString { get; set; }
     public JobErrorInfo Errors { get; set; }
     public ReportFlags Flags;
+
+    public SearchReportJob()
+    {
+      Errors = new JobErrorInfo();
+      ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otSearchReportJob);
+    }
+
+    /// <summary>
+    /// Make the report of the selected items
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool Execute()
+    {
+      DSearchReportJob* reportJob = m_job;
+      List<int> items = new List<int>();
+      for (int i = 0; reportJob != null && i < reportJob->count; i++)
+      {
+        if (reportJob->selected[i] != 0)
+        {
+          items.Add(i);
+        }
+      }
+
+      dtsErrorInfo errorInfo;
+      Module1.eaz(&errorInfo, 100, 8192);
+      List<IntPtr> strings = new List<IntPtr>();
+      dtsSearchReportJob job = default(dtsSearchReportJob);
+      job.callback.pReportCallBack = &Module1.ReportToErrorInfo;
+      job.callback.pReportData = (IntPtr)(&errorInfo);
+      job.selectionCount = items.Count;
+      job.outputFile = Converters.MakeUtf8(OutputFile, strings);
+      job.outputToString = OutputToString ? 1 : 0;
+      job.outputStringMaxSize = OutputStringMaxSize;
+      job.outputFormat = (int)OutputFormat;
+      job.flags = (int)Flags;
+      job.beforeHit = Converters.MakeUtf8(BeforeHit, strings);
+      job.afterHit = Converters.MakeUtf8(AfterHit, strings);
+      job.header = Converters.MakeUtf8(Header, strings);
+      job.footer = Converters.MakeUtf8(Footer, strings);
+      job.fileHeader = Converters.MakeUtf8(FileHeader, strings);
+      job.fileFooter = Converters.MakeUtf8(FileFooter, strings);
+      job.contextHeader = Converters.MakeUtf8(ContextHeader, strings);
+      job.contextFooter = Converters.MakeUtf8(ContextFooter, strings);
+      job.contextSeparator = Converters.MakeUtf8(ContextSeparator, strings);
+      job.wordsOfContext = WordsOfContext;
+      job.wordsOfContextExact = WordsOfContextExact;
+      job.paragraphsOfContext = ParagraphsOfContext;
+      job.maxContextBlocks = MaxContextBlocks;
+      job.maxWordsToRead = MaxWordsToRead;
+      job.timeoutSeconds = TimeoutSeconds;
+      fixed (int* selections = items.ToArray())
+      {
+        job.selections = selections;
+        Module1.dtsSR_MakeReport((m_pResults != null) ? m_pResults->results : 0L, &job);
+      }
+
+      if (OutputToString)
+      {
+        OutputString = Converters.TakeEngineString(job.outputString);
+      }
+
+      Converters.FreeAll(strings);
+      Errors.SetErrors(&errorInfo);
+      Module1.eay(&errorInfo);
+      GC.KeepAlive(this);
+      return Errors.Count == 0;
+    }
+
+    internal unsafe void SetResults(SearchResults results)
+    {
+      ReleaseNativeResources();
+      m_pObjParentResults = results;
+      m_pResults = results.getImplementation();
+      int count = 0;
+      if (m_pResults != null)
+      {
+        Module1.dtsSR_GetCounts(m_pResults->results, &count, null, null);
+      }
+
+      DSearchReportJob* job = (DSearchReportJob*)Module1.AllocateRaw(24UL);
+      job->results = m_pResults;
+      job->count = count;
+      job->selected = (byte*)Module1.AllocateRaw((ulong)count + 1UL);
+      m_job = job;
+      GC.KeepAlive(this);
+    }
+
+    protected unsafe void ReleaseNativeResources()
+    {
+      DSearchReportJob* job = m_job;
+      if (job != null)
+      {
+        m_job = null;
+        Module1.delete((void*)job->selected, (ulong)job->count + 1UL);
+        Module1.delete((void*)job, 24UL);
+      }
+
+      GC.KeepAlive(this);
+    }
     
     /// <summary>
     /// Select all items to be included in the report

@@ -21,6 +21,30 @@ public partial class WordListBuilder : DisposableObject
     public ErrorCodes LastError { get; set; }
     public WordListBuilderFlags Flags { get; set; }
 
+    public unsafe WordListBuilder()
+    {
+      m_builder = (dtsWordListBuilder*)Module1.AllocateRaw(16UL);
+      *(long*)m_builder = Module1.dtsWLB_Alloc();
+      m_nthWordNum = -1;
+      ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otTypeFirst);
+    }
+
+    /// <summary>
+    /// Method Summary: open the index whose words or fields are to be listed
+    /// </summary>
+    /// <param name="indexPath">
+    /// the folder of the index
+    /// </param>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool OpenIndex(string indexPath)
+    {
+      sbyte* path = (sbyte*)Marshal.StringToCoTaskMemUTF8(indexPath);
+      m_fOpen = Module1.dtsWLB_OpenIndex(*(long*)m_builder, path) != 0;
+      Marshal.FreeCoTaskMem((IntPtr)path);
+      afterList();
+      return m_fOpen;
+    }
+
     /// <summary>
     /// Method Summary: set the filter to be applied to each word list entry (see Search object Filter property for more information)
     /// </summary>
@@ -152,6 +176,34 @@ public partial class WordListBuilder : DisposableObject
       }
     }
     
+    protected unsafe void afterList()
+    {
+      Count = Module1.dtsWLB_GetCount(*(long*)m_builder);
+      LastError = (ErrorCodes)Module1.dtsWLB_GetLastError(*(long*)m_builder);
+      m_nthWordNum = -1;
+      GC.KeepAlive(this);
+    }
+
+    protected unsafe void gotoWord(int whichWord)
+    {
+      if (whichWord == m_nthWordNum)
+      {
+        return;
+      }
+
+      sbyte* buffer = stackalloc sbyte[1024];
+      int count = 0;
+      int docCount = 0;
+      Module1.dtsWLB_GetWord2(*(long*)m_builder, whichWord, buffer, 1024, &count, &docCount);
+      m_nthWord = Converters.MakeNetString(buffer);
+      m_nthWordCount = count;
+      m_nthWordDocCount = docCount;
+      Module1.dtsWLB_GetField(*(long*)m_builder, whichWord, buffer, 1024);
+      m_nthWordField = Converters.MakeNetString(buffer);
+      m_nthWordNum = whichWord;
+      GC.KeepAlive(this);
+    }
+
     protected SearchFilter m_searchFilter;
     
     protected override unsafe void DisposeUnmanagedItems()

@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+// A conversion job: the engine's job and the errors it reports.
+[StructLayout(LayoutKind.Sequential, Size = 4792), NativeCppClass]
+internal struct DFileConvertJob
+{
+    public dtsFileConvertJob2 job;
+    public dtsErrorInfo errorInfo;
+}
+
+internal partial class Module1
+{
+	internal static unsafe CInternalApiConvertJob* fhj(CInternalApiConvertJob* a)
+	{
+		DFileConvertJob* job = (DFileConvertJob*)a;
+		*job = default(DFileConvertJob);
+		eaz(&job->errorInfo, 100, 8192);
+		job->job.callback.pReportCallBack = &ReportToErrorInfo;
+		job->job.callback.pReportData = (System.IntPtr)(&job->errorInfo);
+		return a;
+	}
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+// Holds the handle of an engine index cache.
+[StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
+public struct dtsIndexCache
+{
+    internal long cache;
+}
+
+internal partial class Module1
+{
+	internal static unsafe void fji(dtsIndexCache* a, uint flags)
+	{
+		dtsIndexCache_Free(a->cache);
+		a->cache = 0L;
+		if (flags == 1U)
+		{
+			delete(a, 16UL);
+		}
+	}
+}
