@@ -10,8 +10,6 @@ namespace EngineStandIn
 {
     internal static unsafe class Converter
     {
-        const int dtsErAccIndex = 1, dtsErAccFile = 9, dtsErFileNotFound = 16, dtsErCreateFailed = 14,
-            dtsErWrFile = 0x8F, dtsErNotContainer = 0xDF;
         const int itAnsi = 0xCA, itRTF = 0xD4, itHTML = 0xE2, itXML = 0xEA, itUnformattedHTML = 0x100;
         const int JustDetectType = 0x80, ExtractAttachments = 2;
 
@@ -24,11 +22,11 @@ namespace EngineStandIn
             {
                 if (!File.Exists(file))
                 {
-                    r.Error(dtsErFileNotFound, "File not found", file);
+                    r.Error(Native.dtsErFileNotFound, "File not found", file);
                     return;
                 }
                 try { data = File.ReadAllBytes(file); }
-                catch (Exception ex) { r.Error(dtsErAccFile, ex.Message, file); return; }
+                catch (Exception ex) { r.Error(Native.dtsErAccFile, ex.Message, file); return; }
             }
             else if (job->inputText != null)
                 data = Encoding.UTF8.GetBytes(Native.Str(job->inputText));
@@ -43,7 +41,7 @@ namespace EngineStandIn
             }
             else
             {
-                r.Error(dtsErAccFile, "No input to convert");
+                r.Error(Native.dtsErAccFile, "No input to convert");
                 return;
             }
             if (job->inputTypeId > 0) type = job->inputTypeId;
@@ -57,13 +55,13 @@ namespace EngineStandIn
                 if ((job->extractionFlags & ExtractAttachments) != 0)
                 {
                     if (zip) ExtractEntries(data, job, r);
-                    else r.Error(dtsErNotContainer, "The input is not a container", file);
+                    else r.Error(Native.dtsErNotContainer, "The input is not a container", file);
                 }
                 text ??= zip ? ZipText(data) : Extract(data, file);
             }
             catch (InvalidDataException ex)
             {
-                r.Error(dtsErAccFile, ex.Message, file);
+                r.Error(Native.dtsErAccFile, ex.Message, file);
                 return;
             }
             Output(Format(text, job), Native.Str(job->outputFile), job->outputToString != 0, job->outputStringMaxSize,
@@ -78,16 +76,16 @@ namespace EngineStandIn
             {
                 if (indexPath != null) store = cache != null ? cache.Acquire(indexPath) : IndexStore.Open(indexPath);
             }
-            catch (Exception) { store = null; }
+            catch (Exception) { }
             if (store == null)
             {
-                r.Error(dtsErAccIndex, "Unable to open the index", indexPath);
+                r.Error(Native.dtsErAccIndex, "Unable to open the index", indexPath);
                 return null;
             }
             try
             {
                 StoredDoc doc = store.GetDoc(docId);
-                if (doc == null) r.Error(dtsErFileNotFound, "No document with this id in the index", docId.ToString(), indexPath);
+                if (doc == null) r.Error(Native.dtsErFileNotFound, "No document with this id in the index", docId.ToString(), indexPath);
                 return doc;
             }
             finally
@@ -133,7 +131,7 @@ namespace EngineStandIn
             string folder = Path.GetFullPath(Native.Str(job->extractionOutputLocation) ?? ".");
             string prefix = Native.Str(job->extractionFilenamePrefix) ?? "", listFile = Native.Str(job->extractionOutputFileListName);
             try { Directory.CreateDirectory(folder); }
-            catch (Exception ex) { r.Error(dtsErCreateFailed, ex.Message, folder); return; }
+            catch (Exception ex) { r.Error(Native.dtsErCreateFailed, ex.Message, folder); return; }
             var written = new List<string>();
             using (var zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
                 foreach (ZipArchiveEntry e in FileEntries(zip))
@@ -144,8 +142,8 @@ namespace EngineStandIn
                         e.ExtractToFile(path, true);
                         written.Add(path);
                     }
-                    catch (IOException ex) { r.Error(dtsErWrFile, ex.Message, path); }
-                    catch (UnauthorizedAccessException ex) { r.Error(dtsErWrFile, ex.Message, path); }
+                    catch (IOException ex) { r.Error(Native.dtsErWrFile, ex.Message, path); }
+                    catch (UnauthorizedAccessException ex) { r.Error(Native.dtsErWrFile, ex.Message, path); }
                 }
             if (!string.IsNullOrEmpty(listFile))
                 Output(string.Concat(written.ConvertAll(p => p + "\n")), listFile, false, 0, null, new UTF8Encoding(false), r);
@@ -223,7 +221,7 @@ namespace EngineStandIn
                 *outString = Native.NewString(maxSize > 0 && s.Length > maxSize ? s.Substring(0, maxSize) : s);
             else if (!string.IsNullOrEmpty(file))
                 try { File.WriteAllText(file, s, enc); }
-                catch (Exception ex) { r.Error(dtsErWrFile, ex.Message, file); }
+                catch (Exception ex) { r.Error(Native.dtsErWrFile, ex.Message, file); }
         }
     }
 }

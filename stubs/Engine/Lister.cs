@@ -24,13 +24,13 @@ namespace EngineStandIn
                 if (store == null)
                     r.Error(Native.dtsErAccIndex, "Cannot open the index " + path, path);
                 else
-                    Output(job, r, List(store, job->listIndexFlags, Native.Str(job->toMatch)));
+                    Output(job, r, List(store, r, job->listIndexFlags, Native.Str(job->toMatch)));
             }
             if (result != null)
                 *result = (short)(r.ErrorCount == 0 ? 0 : -1);
         }
 
-        private static string List(IndexStore store, int flags, string toMatch)
+        private static string List(IndexStore store, Reporter r, int flags, string toMatch)
         {
             var sb = new StringBuilder();
             string sep = (flags & liTabs) != 0 ? "\t" : " ";
@@ -53,7 +53,7 @@ namespace EngineStandIn
                 IBits live = MultiFields.GetLiveDocs(store.Reader);
                 TermsEnum te = terms?.GetEnumerator();
                 DocsEnum de = null;
-                while (te != null && te.MoveNext())
+                while (te != null && te.MoveNext() && r.CheckForAbort() == 0)
                 {
                     string word = te.Term.Utf8ToString();
                     if (pattern != null && !DocText.WildcardMatch(pattern, word))
@@ -75,6 +75,8 @@ namespace EngineStandIn
                 var fields = new SortedDictionary<string, long>(StringComparer.Ordinal);
                 foreach (StoredDoc d in store.Docs())
                 {
+                    if (r.CheckForAbort() != 0)
+                        break;
                     if ((flags & liFiles) != 0 && (pattern == null || DocText.WildcardMatch(pattern, d.Name.ToLowerInvariant())))
                         Line(d.Name, d.WordCount, -1, d.DocId);
                     foreach (string name in d.Fields.Select(f => f.Key).Distinct())

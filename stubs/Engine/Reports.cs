@@ -34,7 +34,7 @@ namespace EngineStandIn
 
     internal static unsafe class ReportMaker
     {
-        const int dtsErTimeout = 13, WholeFile = 8, itHTML = 0xE2, itUnformattedHTML = 0x100;
+        const int WholeFile = 8, itHTML = 0xE2, itUnformattedHTML = 0x100;
 
         public static void Make(ResultSet rs, dtsSearchReportJob* job)
         {
@@ -46,7 +46,7 @@ namespace EngineStandIn
             {
                 if (job->timeoutSeconds > 0 && clock.Elapsed.TotalSeconds > job->timeoutSeconds)
                 {
-                    r.Error(dtsErTimeout, "The report timed out");
+                    r.Error(Native.dtsErTimeout, "The report timed out");
                     break;
                 }
                 int n = job->selections[i];
@@ -70,7 +70,16 @@ namespace EngineStandIn
                 blocks.Add((0, text.Length));
             else
                 foreach (var (a, b) in WordBlocks(text, words, hits, job))
-                    blocks.Add((words[a].Start, words[b].Start + words[b].Length));
+                {
+                    int start = words[a].Start, end = words[b].Start + words[b].Length;
+                    if (job->paragraphsOfContext > 0)
+                    {
+                        start = text.LastIndexOfAny(LineBreaks, start) + 1;
+                        int next = text.IndexOfAny(LineBreaks, end);
+                        end = next >= 0 ? next : text.Length;
+                    }
+                    blocks.Add((start, end));
+                }
             if (job->maxContextBlocks > 0 && blocks.Count > job->maxContextBlocks)
                 blocks.RemoveRange(job->maxContextBlocks, blocks.Count - job->maxContextBlocks);
             string before = Native.Str(job->beforeHit) ?? "", after = Native.Str(job->afterHit) ?? "";
@@ -92,8 +101,8 @@ namespace EngineStandIn
              .Replace("%%HitCount%%", (e.Hits?.Length ?? 0).ToString());
 
         // Word ranges [a, b] around the hits: wordsOfContextExact (when > 0) or wordsOfContext words on each side,
-        // or with paragraphsOfContext p > 0 the hit's paragraph (a line) and p - 1 paragraphs on each side;
-        // ranges that overlap or touch are merged.
+        // or with paragraphsOfContext p > 0 the words of the hit's paragraph (a line) and of p - 1 paragraphs on
+        // each side; ranges that overlap or touch are merged.
         static List<(int a, int b)> WordBlocks(string text, List<Word> words, int[] hits, dtsSearchReportJob* job)
         {
             int n = job->wordsOfContextExact > 0 ? job->wordsOfContextExact : Math.Max(0, job->wordsOfContext);

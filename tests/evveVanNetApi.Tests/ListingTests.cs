@@ -145,6 +145,9 @@ namespace evveVanNetApi.Tests
                 list.ExecuteInThread();
                 Assert.True(list.IsThreadDoneWait(30000));
                 Assert.Equal(2, list.OutputString.Split('\n', StringSplitOptions.RemoveEmptyEntries).Length);
+                list.AbortThread();
+                list.Execute();
+                Assert.Equal("", list.OutputString);
             }
         }
 
