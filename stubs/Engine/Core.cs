@@ -16,17 +16,17 @@ namespace EngineStandIn
     {
         public const int dtsnCheckForAbort = 1001, dtsnJobError = 1002,
             dtsnSearchBegin = 2001, dtsnSearchDone = 2002, dtsnSearchWhere = 2003, dtsnSearchFound = 2004,
-            dtsnSearchFileDone = 2007, dtsnIndexBegin = 3001, dtsnIndexDone = 3002, dtsnIndexCreate = 3003,
-            dtsnIndexCheckingFiles = 3004, dtsnIndexStartingFile = 3007, dtsnIndexFileDone = 3009,
+            dtsnIndexBegin = 3001, dtsnIndexDone = 3002, dtsnIndexCreate = 3003,
+            dtsnIndexStartingFile = 3007, dtsnIndexFileDone = 3009,
             dtsnIndexFileOpenFail = 3010, dtsnIndexFileBinary = 3011, dtsnIndexMergeProgress = 3012,
             dtsnIndexCompressProgress = 3013, dtsnIndexDeletedFileRemoved = 3027,
-            dtsnIndexListedFileRemoved = 3028, dtsnIndexVerifyProgress = 4001, dtsnIndexMergeJobProgress = 4000;
+            dtsnIndexListedFileRemoved = 3028, dtsnIndexVerifyProgress = 4001;
 
-        public const int dtsErAccIndex = 1, dtsInfNoFilesToIndex = 4, dtsErAccDirectory = 7, dtsErAccFile = 9,
-            dtsErFileCorrupt = 10, dtsErTimeout = 13, dtsErCreateFailed = 14, dtsErFileNotFound = 16,
+        public const int dtsErAccIndex = 1, dtsErAccDirectory = 7, dtsErAccFile = 9,
+            dtsErTimeout = 13, dtsErCreateFailed = 14, dtsErFileNotFound = 16,
             dtsErDataSourceException = 19, dtsErBadRequest = 0x74, dtsErSearchRequestEmpty = 0x75,
             dtsErSearchLimitReached = 120, dtsErRequestTooLong = 0x87, dtsErWrFile = 0x8F, dtsErIxCorrupt = 0xA2,
-            dtsErOperationCancelled = 178, dtsErIndexMissing = 0xDE, dtsErNotContainer = 0xDF;
+            dtsErOperationCancelled = 178, dtsErNotContainer = 0xDF;
 
         public static string Str(sbyte* p) => p == null ? null : Marshal.PtrToStringUTF8((IntPtr)p);
 
