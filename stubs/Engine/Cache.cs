@@ -23,8 +23,6 @@ namespace EngineStandIn
 
         public IndexCacheImpl(int maxCount) => this.maxCount = maxCount;
 
-        static string KeyOf(string path) => Path.GetFullPath(path).TrimEnd('/', '\\');
-
         void Close(Entry e)
         {
             entries.Remove(e);
@@ -45,7 +43,7 @@ namespace EngineStandIn
             lock (entries)
             {
                 Sweep();
-                string key = KeyOf(path);
+                string key = IndexStore.KeyOf(path);
                 var now = DateTime.UtcNow;
                 var e = entries.FirstOrDefault(x => x.Key == key && !x.Stale);
                 if (e != null && autoReopenTime > 0 && (now - e.Opened).TotalSeconds > autoReopenTime)

@@ -15,12 +15,10 @@ namespace EngineStandIn
 
         readonly List<Part> parts = new List<Part>();
 
-        static string KeyOf(string path) => System.IO.Path.GetFullPath(path).TrimEnd('/', '\\');
-
         Part Find(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            string key = KeyOf(path);
+            string key = IndexStore.KeyOf(path);
             return parts.FirstOrDefault(p => p.Key == key);
         }
 
@@ -34,7 +32,7 @@ namespace EngineStandIn
         public void SetIndex(string path, IEnumerable<int> ids)
         {
             var p = Find(path);
-            if (p == null) parts.Add(p = new Part { Path = path, Key = KeyOf(path) });
+            if (p == null) parts.Add(p = new Part { Path = path, Key = IndexStore.KeyOf(path) });
             p.Ids = new SortedSet<int>(ids);
         }
 

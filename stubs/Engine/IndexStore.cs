@@ -138,6 +138,10 @@ namespace EngineStandIn
         public static string StoredName(string name, bool isFile, string indexPath, IndexSettings s) =>
             isFile && s.RelativePaths ? System.IO.Path.GetRelativePath(System.IO.Path.GetFullPath(indexPath), name) : name;
 
+        // The full name of a stored name: resolved against the index folder when the index keeps relative paths.
+        public static string FullName(string stored, bool isFile, string indexPath, IndexSettings s) =>
+            isFile && s.RelativePaths ? System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetFullPath(indexPath), stored)) : stored;
+
         public static Document ToDocument(StoredDoc d, string key, IndexSettings s)
         {
             var doc = new Document
@@ -167,9 +171,7 @@ namespace EngineStandIn
         public static StoredDoc FromDocument(Document doc, string indexPath, IndexSettings s)
         {
             bool isFile = (doc.GetField(IsFile)?.GetInt32Value() ?? 0) != 0;
-            string name = doc.Get(Name) ?? "";
-            if (isFile && s.RelativePaths)
-                name = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetFullPath(indexPath), name));
+            string name = FullName(doc.Get(Name) ?? "", isFile, indexPath, s);
             var fields = doc.Fields.Where(f => f.Name.StartsWith(FieldPrefix, StringComparison.Ordinal))
                 .Select(f => new KeyValuePair<string, string>(f.Name.Substring(FieldPrefix.Length), f.GetStringValue() ?? "")).ToList();
             var userNames = new HashSet<string>(doc.GetValues(UserFieldNames));
@@ -237,6 +239,9 @@ namespace EngineStandIn
             dir?.Dispose();
             return null;
         }
+
+        // The key that names an index folder, whatever form of its path is given.
+        public static string KeyOf(string path) => System.IO.Path.GetFullPath(path).TrimEnd('/', '\\');
 
         public string Path { get; }
         public IndexSettings Settings { get; }

@@ -180,7 +180,7 @@ namespace EngineStandIn
                     Size = d.GetField(IndexLayout.Size)?.GetInt64Value() ?? 0,
                     Mod = d.GetField(IndexLayout.Mod)?.GetInt64Value() ?? 0,
                     IsFile = isFile,
-                    Name = isFile && s.Settings.RelativePaths ? Path.GetFullPath(Path.Combine(Path.GetFullPath(path), key)) : key,
+                    Name = IndexLayout.FullName(key, isFile, path, s.Settings),
                 };
             }
             wordsInIndex = IndexLayout.CountWords(s.Reader);
@@ -200,9 +200,9 @@ namespace EngineStandIn
 
         private List<string> MergeSources()
         {
-            string self = Path.GetFullPath(path).TrimEnd('/', '\\');
+            string self = IndexStore.KeyOf(path);
             return Native.StrList(job->indexesToMerge)
-                .Where(p => !string.IsNullOrWhiteSpace(p) && Path.GetFullPath(p).TrimEnd('/', '\\') != self).ToList();
+                .Where(p => !string.IsNullOrWhiteSpace(p) && IndexStore.KeyOf(p) != self).ToList();
         }
 
         private void Rollback()
@@ -318,23 +318,9 @@ namespace EngineStandIn
             if (old != null && old.Size == fi.Length && old.Mod == mod)
                 return;
             Progress(Native.dtsnIndexStartingFile, file, new StoredDoc { Name = file, Size = fi.Length });
-            byte[] data;
-            try
-            {
-                data = File.ReadAllBytes(file);
-            }
-            catch (Exception e)
-            {
-                openFailures++;
-                Progress(Native.dtsnIndexFileOpenFail, file, null, e.Message);
+            byte[] data = ReadFile(file);
+            if (data == null || !Extract(data, file, file, out string text, out string title, out int type))
                 return;
-            }
-            if (!DocText.Extract(data, file, out string text, out string title, out int type))
-            {
-                binaryCount++;
-                Progress(Native.dtsnIndexFileBinary, file, new StoredDoc { Name = file, Size = data.Length, TypeId = type });
-                return;
-            }
             Store(new StoredDoc
             {
                 Name = file,
@@ -393,25 +379,10 @@ namespace EngineStandIn
                     data = new byte[s->byteCount];
                     Marshal.Copy((IntPtr)s->bytes, data, 0, data.Length);
                 }
-                else if (isFile)
-                {
-                    try
-                    {
-                        data = File.ReadAllBytes(full);
-                    }
-                    catch (Exception e)
-                    {
-                        openFailures++;
-                        Progress(Native.dtsnIndexFileOpenFail, full, null, e.Message);
-                        return;
-                    }
-                }
-                if (!DocText.Extract(data, name, out text, out title, out type))
-                {
-                    binaryCount++;
-                    Progress(Native.dtsnIndexFileBinary, full, new StoredDoc { Name = full, Size = data.Length, TypeId = type });
+                else if (isFile && (data = ReadFile(full)) == null)
                     return;
-                }
+                if (!Extract(data, name, full, out text, out title, out type))
+                    return;
                 size = data.Length;
             }
             string display = Native.Str(s->displayName);
@@ -437,6 +408,31 @@ namespace EngineStandIn
                 IsFile = isFile,
                 Fields = ParseFields(Native.Str(s->fields)),
             }, key, old != null && (job->indexingFlags & flKeepDocIds) != 0 ? old.DocId : 0);
+        }
+
+        // The file's bytes, or null after reporting that it could not be opened.
+        private byte[] ReadFile(string file)
+        {
+            try
+            {
+                return File.ReadAllBytes(file);
+            }
+            catch (Exception e)
+            {
+                openFailures++;
+                Progress(Native.dtsnIndexFileOpenFail, file, null, e.Message);
+                return null;
+            }
+        }
+
+        // The document's text, or false after reporting it as binary (under the name reportAs).
+        private bool Extract(byte[] data, string name, string reportAs, out string text, out string title, out int type)
+        {
+            if (DocText.Extract(data, name, out text, out title, out type))
+                return true;
+            binaryCount++;
+            Progress(Native.dtsnIndexFileBinary, reportAs, new StoredDoc { Name = reportAs, Size = data.Length, TypeId = type });
+            return false;
         }
 
         private static List<KeyValuePair<string, string>> ParseFields(string s)

@@ -2,7 +2,6 @@
 // Lucene index that the stand-in's index jobs wrote.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text;
 using Lucene.Net.Index;
@@ -24,7 +23,8 @@ namespace EngineStandIn
                 if (store == null)
                     r.Error(Native.dtsErAccIndex, "Cannot open the index " + path, path);
                 else
-                    Output(job, r, List(store, r, job->listIndexFlags, Native.Str(job->toMatch)));
+                    Converter.Output(List(store, r, job->listIndexFlags, Native.Str(job->toMatch)), Native.Str(job->outputFile),
+                        job->outputToString != 0, job->outputStringMaxSize, &job->outputString, new UTF8Encoding(false), r);
             }
             if (result != null)
                 *result = (short)(r.ErrorCount == 0 ? 0 : -1);
@@ -87,28 +87,6 @@ namespace EngineStandIn
                         Line(f.Key, f.Value, f.Value, -1);
             }
             return sb.ToString();
-        }
-
-        private static void Output(dtsListIndexJob* job, Reporter r, string text)
-        {
-            if (job->outputToString != 0)
-            {
-                if (job->outputStringMaxSize > 0 && text.Length > job->outputStringMaxSize)
-                    text = text.Substring(0, job->outputStringMaxSize);
-                job->outputString = Native.NewString(text);
-                return;
-            }
-            string file = Native.Str(job->outputFile);
-            if (string.IsNullOrEmpty(file))
-                return;
-            try
-            {
-                File.WriteAllText(file, text);
-            }
-            catch (Exception e)
-            {
-                r.Error(Native.dtsErWrFile, e.Message, file);
-            }
         }
     }
 }
