@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
@@ -329,9 +328,7 @@ mCreateCompatibleIndexPath;
 			doc -> error		=	Converters.MakeUtf8 ( source . DocError	,	strings )	;
 			byte[] bytes	=	source . HaveDocBytes	?	source . DocBytes	:	null	;
 			if ( bytes == null && source . DocStream != null )
-			{	MemoryStream memoryStream	=	new MemoryStream ()	;
-				source . DocStream . CopyTo ( memoryStream )	;
-				bytes	=	memoryStream . ToArray ()	;
+			{	bytes	=	Converters.ReadAll ( source . DocStream )	;
 			}
 			if ( bytes != null )
 			{	IntPtr copy	=	Marshal.AllocCoTaskMem ( bytes . Length + 1 )	;

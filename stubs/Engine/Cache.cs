@@ -37,6 +37,24 @@ namespace EngineStandIn
             foreach (var e in entries.Where(e => e.Uses == 0 && e.LastUsed < limit).ToList()) Close(e);
         }
 
+        // Runs use on the index at path, kept open in the cache (a handle, 0 for none) or opened for it;
+        // false when it cannot be opened.
+        public static bool Use(long cacheHandle, string path, Action<IndexStore> use)
+        {
+            var cache = Native.Get<IndexCacheImpl>(cacheHandle);
+            IndexStore store;
+            try { store = cache != null ? cache.Acquire(path) : IndexStore.Open(path); }
+            catch (Exception) { store = null; }
+            if (store == null) return false;
+            try { use(store); }
+            finally
+            {
+                if (cache != null) cache.Release(store);
+                else store.Dispose();
+            }
+            return true;
+        }
+
         public IndexStore Acquire(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;

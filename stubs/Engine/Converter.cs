@@ -10,7 +10,6 @@ namespace EngineStandIn
 {
     internal static unsafe class Converter
     {
-        const int itAnsi = 0xCA, itRTF = 0xD4, itHTML = 0xE2, itXML = 0xEA, itUnformattedHTML = 0x100;
         const int JustDetectType = 0x80, ExtractAttachments = 2;
 
         public static void Convert(dtsFileConvertJob2* job, Reporter r)
@@ -65,33 +64,17 @@ namespace EngineStandIn
                 return;
             }
             Output(Format(text, job), Native.Str(job->outputFile), job->outputToString != 0, job->outputStringMaxSize,
-                &job->outputString, job->outputFormat == itAnsi ? Encoding.Latin1 : new UTF8Encoding(false), r);
+                &job->outputString, job->outputFormat == DocText.it_Ansi ? Encoding.Latin1 : new UTF8Encoding(false), r);
         }
 
         static StoredDoc ReadDoc(string indexPath, int docId, long cacheHandle, Reporter r)
         {
-            IndexCacheImpl cache = Native.Get<IndexCacheImpl>(cacheHandle);
-            IndexStore store = null;
-            try
-            {
-                if (indexPath != null) store = cache != null ? cache.Acquire(indexPath) : IndexStore.Open(indexPath);
-            }
-            catch (Exception) { }
-            if (store == null)
-            {
+            StoredDoc doc = null;
+            if (!IndexCacheImpl.Use(cacheHandle, indexPath, store => doc = store.GetDoc(docId)))
                 r.Error(Native.dtsErAccIndex, "Unable to open the index", indexPath);
-                return null;
-            }
-            try
-            {
-                StoredDoc doc = store.GetDoc(docId);
-                if (doc == null) r.Error(Native.dtsErFileNotFound, "No document with this id in the index", docId.ToString(), indexPath);
-                return doc;
-            }
-            finally
-            {
-                if (cache != null) cache.Release(store); else store.Dispose();
-            }
+            else if (doc == null)
+                r.Error(Native.dtsErFileNotFound, "No document with this id in the index", docId.ToString(), indexPath);
+            return doc;
         }
 
         static string Extract(byte[] data, string name) =>
@@ -160,9 +143,9 @@ namespace EngineStandIn
             var sb = new StringBuilder();
             switch (job->outputFormat)
             {
-                case itHTML:
-                case itUnformattedHTML:
-                    if (job->outputFormat == itHTML)
+                case DocText.it_HTML:
+                case DocText.it_UnformattedHTML:
+                    if (job->outputFormat == DocText.it_HTML)
                     {
                         sb.Append(Native.Str(job->docTypeTag)).Append("<html><head>");
                         string baseHRef = Native.Str(job->baseHRef);
@@ -175,12 +158,12 @@ namespace EngineStandIn
                     HitMarker.Append(sb, text, 0, text.Length, words, clean, before, after, s => LineBreaks(HtmlEscape(s), "<br>"));
                     sb.Append(footer).Append("</body></html>");
                     break;
-                case itRTF:
+                case DocText.it_RTF:
                     sb.Append(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 ");
                     HitMarker.Append(sb, text, 0, text.Length, words, clean, before, after, RtfEscape);
                     sb.Append('}');
                     break;
-                case itXML:
+                case DocText.it_XML:
                     sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?><document>");
                     HitMarker.Append(sb, text, 0, text.Length, words, clean, before, after, HtmlEscape);
                     sb.Append("</document>");

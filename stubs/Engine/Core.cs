@@ -14,7 +14,7 @@ namespace EngineStandIn
 {
     internal static unsafe class Native
     {
-        public const int dtsnCheckForAbort = 1001, dtsnJobError = 1002,
+        public const int dtsnCheckForAbort = 1001,
             dtsnSearchBegin = 2001, dtsnSearchDone = 2002, dtsnSearchWhere = 2003, dtsnSearchFound = 2004,
             dtsnIndexBegin = 3001, dtsnIndexDone = 3002, dtsnIndexCreate = 3003,
             dtsnIndexStartingFile = 3007, dtsnIndexFileDone = 3009,
@@ -155,7 +155,7 @@ namespace EngineStandIn
         {
             ErrorCount++;
             using var a = new Utf8Arena();
-            var m = new dtsMessage { command = Native.dtsnJobError, errorCode = code, text = a.Add(message), arg1 = a.Add(arg1), arg2 = a.Add(arg2) };
+            var m = new dtsMessage { command = Module1.dtsnJobError, errorCode = code, text = a.Add(message), arg1 = a.Add(arg1), arg2 = a.Add(arg2) };
             Call(&m);
         }
 
@@ -179,7 +179,8 @@ namespace EngineStandIn
 
     internal static class DocText
     {
-        public const int it_Ansi = 0xCA, it_Binary = 0xCC, it_ZIP = 0xDF, it_HTML = 0xE2, it_XML = 0xEA, it_Utf8 = 0xEE;
+        public const int it_Ansi = 0xCA, it_Binary = 0xCC, it_RTF = 0xD4, it_ZIP = 0xDF, it_HTML = 0xE2, it_XML = 0xEA, it_Utf8 = 0xEE,
+            it_UnformattedHTML = 0x100;
 
         private static readonly UTF8Encoding StrictUtf8 = new UTF8Encoding(false, true);
         private static readonly string[] HtmlExtensions = { ".htm", ".html", ".xhtml", ".shtml" };

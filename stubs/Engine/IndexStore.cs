@@ -135,8 +135,8 @@ namespace EngineStandIn
             Text = "text", FieldPrefix = "f:", UserFieldNames = "uf";
 
         // The name as the index stores it: relative to the index folder for files when the index keeps relative paths.
-        public static string StoredName(string name, bool isFile, string indexPath, IndexSettings s) =>
-            isFile && s.RelativePaths ? System.IO.Path.GetRelativePath(System.IO.Path.GetFullPath(indexPath), name) : name;
+        public static string StoredName(string name, string indexPath, IndexSettings s) =>
+            s.RelativePaths ? System.IO.Path.GetRelativePath(System.IO.Path.GetFullPath(indexPath), name) : name;
 
         // The full name of a stored name: resolved against the index folder when the index keeps relative paths.
         public static string FullName(string stored, bool isFile, string indexPath, IndexSettings s) =>
@@ -224,19 +224,29 @@ namespace EngineStandIn
 
         public static IndexStore Open(string path)
         {
-            if (string.IsNullOrWhiteSpace(path) || !System.IO.Directory.Exists(path))
-                return null;
             LuceneDirectory dir = null;
             try
             {
-                dir = FSDirectory.Open(path);
-                if (DirectoryReader.IndexExists(dir))
+                dir = OpenDirectory(path);
+                if (dir != null)
                     return new IndexStore(path, dir, DirectoryReader.Open(dir));
             }
             catch (Exception)
             {
             }
             dir?.Dispose();
+            return null;
+        }
+
+        // The Lucene directory of the index in the folder, or null when the folder holds no index.
+        public static LuceneDirectory OpenDirectory(string path)
+        {
+            if (string.IsNullOrWhiteSpace(path) || !System.IO.Directory.Exists(path))
+                return null;
+            LuceneDirectory dir = FSDirectory.Open(path);
+            if (DirectoryReader.IndexExists(dir))
+                return dir;
+            dir.Dispose();
             return null;
         }
 
@@ -279,6 +289,22 @@ namespace EngineStandIn
         {
             Map();
             return byDocId.TryGetValue(docId, out int n) ? IndexLayout.FromDocument(Reader.Document(n), Path, Settings) : null;
+        }
+
+        // Per field name of the documents that selects takes: the words of its values (Count) and the
+        // documents that have it (DocCount).
+        public SortedDictionary<string, WordListItem> FieldStats(Func<StoredDoc, bool> selects)
+        {
+            var byName = new SortedDictionary<string, WordListItem>(StringComparer.Ordinal);
+            foreach (StoredDoc d in Docs().Where(selects))
+                foreach (var g in d.Fields.GroupBy(f => f.Key))
+                {
+                    if (!byName.TryGetValue(g.Key, out WordListItem item))
+                        byName[g.Key] = item = new WordListItem { Word = g.Key, Field = g.Key };
+                    item.DocCount++;
+                    item.Count += g.Sum(f => DocText.Tokenize(f.Value).Count);
+                }
+            return byName;
         }
 
         public void Dispose()

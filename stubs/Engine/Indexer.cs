@@ -165,24 +165,9 @@ namespace EngineStandIn
             using var s = IndexStore.Open(path);
             if (s == null)
                 return null;
-            IBits live = MultiFields.GetLiveDocs(s.Reader);
-            var load = new HashSet<string> { IndexLayout.Key, IndexLayout.Id, IndexLayout.Size, IndexLayout.Mod, IndexLayout.IsFile, IndexLayout.Name };
-            for (int i = 0; i < s.Reader.MaxDoc; i++)
-            {
-                if (live != null && !live.Get(i))
-                    continue;
-                var d = s.Reader.Document(i, load);
-                string key = d.Get(IndexLayout.Name) ?? "";
-                bool isFile = (d.GetField(IndexLayout.IsFile)?.GetInt32Value() ?? 0) != 0;
-                docs[key] = new Entry
-                {
-                    DocId = d.GetField(IndexLayout.Id)?.GetInt32Value() ?? 0,
-                    Size = d.GetField(IndexLayout.Size)?.GetInt64Value() ?? 0,
-                    Mod = d.GetField(IndexLayout.Mod)?.GetInt64Value() ?? 0,
-                    IsFile = isFile,
-                    Name = IndexLayout.FullName(key, isFile, path, s.Settings),
-                };
-            }
+            settings = s.Settings;
+            foreach (StoredDoc d in s.Docs())
+                docs[d.IsFile ? FileKey(d.Name) : d.Name] = new Entry { DocId = d.DocId, Size = d.Size, Mod = d.ModifiedTicks, IsFile = d.IsFile, Name = d.Name };
             wordsInIndex = IndexLayout.CountWords(s.Reader);
             return s.Settings;
         }
@@ -229,7 +214,7 @@ namespace EngineStandIn
             return stop;
         }
 
-        private string FileKey(string fullName) => IndexLayout.StoredName(fullName, true, path, settings);
+        private string FileKey(string fullName) => IndexLayout.StoredName(fullName, path, settings);
 
         private List<string> ReadList(string listName)
         {
@@ -500,14 +485,9 @@ namespace EngineStandIn
         {
             percent = 0;
             Progress(Native.dtsnIndexVerifyProgress, path);
-            if (!System.IO.Directory.Exists(path))
+            using (var d = IndexStore.OpenDirectory(path))
             {
-                r.Error(Native.dtsErAccIndex, "There is no index in " + path, path);
-                return;
-            }
-            using (var d = FSDirectory.Open(path))
-            {
-                if (!DirectoryReader.IndexExists(d))
+                if (d == null)
                 {
                     r.Error(Native.dtsErAccIndex, "There is no index in " + path, path);
                     return;

@@ -69,23 +69,15 @@ namespace EngineStandIn
                         Line(word, count, docCount, -1);
                 }
             }
-            if ((flags & (liFiles | liFields)) != 0)
-            {
-                string pattern = any ? null : toMatch.ToLowerInvariant();
-                var fields = new SortedDictionary<string, long>(StringComparer.Ordinal);
-                foreach (StoredDoc d in store.Docs())
-                {
-                    if (r.CheckForAbort() != 0)
-                        break;
-                    if ((flags & liFiles) != 0 && (pattern == null || DocText.WildcardMatch(pattern, d.Name.ToLowerInvariant())))
+            string lower = any ? null : toMatch.ToLowerInvariant();
+            if ((flags & liFiles) != 0)
+                foreach (StoredDoc d in store.Docs().TakeWhile(_ => r.CheckForAbort() == 0))
+                    if (lower == null || DocText.WildcardMatch(lower, d.Name.ToLowerInvariant()))
                         Line(d.Name, d.WordCount, -1, d.DocId);
-                    foreach (string name in d.Fields.Select(f => f.Key).Distinct())
-                        fields[name] = fields.TryGetValue(name, out long n) ? n + 1 : 1;
-                }
-                if ((flags & liFields) != 0)
-                    foreach (var f in fields.Where(f => pattern == null || DocText.WildcardMatch(pattern, f.Key.ToLowerInvariant())))
-                        Line(f.Key, f.Value, f.Value, -1);
-            }
+            if ((flags & liFields) != 0)
+                foreach (WordListItem f in store.FieldStats(_ => r.CheckForAbort() == 0).Values)
+                    if (lower == null || DocText.WildcardMatch(lower, f.Word.ToLowerInvariant()))
+                        Line(f.Word, f.Count, f.DocCount, -1);
             return sb.ToString();
         }
     }

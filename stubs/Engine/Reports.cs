@@ -34,12 +34,12 @@ namespace EngineStandIn
 
     internal static unsafe class ReportMaker
     {
-        const int WholeFile = 8, itHTML = 0xE2, itUnformattedHTML = 0x100;
+        const int WholeFile = 8;
 
         public static void Make(ResultSet rs, dtsSearchReportJob* job)
         {
             var r = new Reporter(job->callback);
-            bool html = job->outputFormat == itHTML || job->outputFormat == itUnformattedHTML;
+            bool html = job->outputFormat == DocText.it_HTML || job->outputFormat == DocText.it_UnformattedHTML;
             var sb = new StringBuilder(Native.Str(job->header));
             var clock = Stopwatch.StartNew();
             for (int i = 0; rs != null && job->selections != null && i < job->selectionCount; i++)

@@ -149,16 +149,7 @@ namespace EngineStandIn
 
         void SearchIndex(int which, string path)
         {
-            var cache = Native.Get<IndexCacheImpl>(job->indexCache);
-            IndexStore store;
-            try { store = cache != null ? cache.Acquire(path) : IndexStore.Open(path); }
-            catch (Exception) { store = null; }
-            if (store == null)
-            {
-                r.Error(Native.dtsErAccIndex, "Unable to open the index " + path, path);
-                return;
-            }
-            try
+            if (!IndexCacheImpl.Use(job->indexCache, path, store =>
             {
                 Progress(Native.dtsnSearchWhere, path, null);
                 Parse(store.CaseSensitive, store.AccentSensitive, out var req, out var cond);
@@ -183,12 +174,8 @@ namespace EngineStandIn
                     if (Accept(e)) ids.Add(doc.DocId);
                 }
                 Native.Get<SearchFilterImpl>(job->outputSearchFilter)?.SetIndex(path, ids);
-            }
-            finally
-            {
-                if (cache != null) cache.Release(store);
-                else store.Dispose();
-            }
+            }))
+                r.Error(Native.dtsErAccIndex, "Unable to open the index " + path, path);
         }
 
         void SearchFolders()
@@ -229,7 +216,6 @@ namespace EngineStandIn
             if (rs == null) return;
             IEnumerable<ResultEntry> items = found.OrderByDescending(e => e.Score);
             if (job->maxFilesToRetrieve > 0) items = items.Take(job->maxFilesToRetrieve);
-            if (rs.MaxCount > 0) items = items.Take(rs.MaxCount);
             rs.Items = items.ToList();
             rs.SearchFlags = job->searchFlags;
         }

@@ -42,20 +42,7 @@ namespace EngineStandIn
                 LastError = Native.dtsErAccIndex;
                 return;
             }
-            var byName = new SortedDictionary<string, WordListItem>(StringComparer.Ordinal);
-            foreach (StoredDoc d in store.Docs())
-            {
-                if (Filter != null && !Filter.Selects(store.Path, d.DocId))
-                    continue;
-                foreach (var g in d.Fields.GroupBy(f => f.Key))
-                {
-                    if (!byName.TryGetValue(g.Key, out WordListItem item))
-                        byName[g.Key] = item = new WordListItem { Word = g.Key, Field = g.Key };
-                    item.DocCount++;
-                    item.Count += g.Sum(f => DocText.Tokenize(f.Value).Count);
-                }
-            }
-            Items = byName.Values.Take(maxCount < 0 ? int.MaxValue : maxCount).ToList();
+            Items = store.FieldStats(d => Filter == null || Filter.Selects(store.Path, d.DocId)).Values.Take(maxCount < 0 ? int.MaxValue : maxCount).ToList();
         }
 
         public bool Sort(int flags)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 
@@ -37,6 +38,13 @@ namespace evveVan.Engine
 				list = list + item + "\0";
 			}
 			return Converters.MakeUtf8(list, toFree);
+		}
+
+		public static byte[] ReadAll(Stream stream)
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			stream.CopyTo(memoryStream);
+			return memoryStream.ToArray();
 		}
 
 		public static void FreeAll(List<IntPtr> toFree)

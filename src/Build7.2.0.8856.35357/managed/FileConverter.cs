@@ -56,9 +56,7 @@ namespace evveVan.Engine
 			byte[] input = this.m_inputBytes;
 			if (input == null && this.m_inputStream != null)
 			{
-				MemoryStream memoryStream = new MemoryStream();
-				this.m_inputStream.CopyTo(memoryStream);
-				input = memoryStream.ToArray();
+				input = Converters.ReadAll(this.m_inputStream);
 			}
 			short result = 0;
 			fixed (byte* bytes = input)

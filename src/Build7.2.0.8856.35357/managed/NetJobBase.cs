@@ -164,12 +164,12 @@ namespace evveVan.Engine
 			return this.m_errors.Count == 0;
 		}
 
-		private static unsafe int reportCallBack(IntPtr data, dtsMessage* m)
+		private unsafe static int reportCallBack(IntPtr data, dtsMessage* m)
 		{
 			return ((NetJobBase)GCHandle.FromIntPtr(data).Target).onMessage(m);
 		}
 
-		protected virtual unsafe int onMessage(dtsMessage* m)
+		protected unsafe virtual int onMessage(dtsMessage* m)
 		{
 			Module1.ReportToErrorInfo((IntPtr)this.pErrorInfo, m);
 			return (m->command == (int)MessageCode.dtsnCheckForAbort) ? (int)this.abortValue : 0;

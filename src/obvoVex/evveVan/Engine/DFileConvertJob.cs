@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// A conversion job: the engine's job and the errors it reports.
 [StructLayout(LayoutKind.Sequential, Size = 4792), NativeCppClass]
 internal struct DFileConvertJob
 {

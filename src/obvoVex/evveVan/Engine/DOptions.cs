@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// The native copy of a job's options: the strings it owns.
 [StructLayout(LayoutKind.Sequential, Size = 7896), NativeCppClass]
 internal unsafe struct DOptions
 {

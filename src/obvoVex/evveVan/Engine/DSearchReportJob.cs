@@ -2,11 +2,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// The results that a report is made of, and which of them are selected.
 [StructLayout(LayoutKind.Sequential, Size = 24), NativeCppClass]
 public unsafe struct DSearchReportJob
 {
-    internal DSearchResults* results;
     internal byte* selected;
     internal int count;
 }

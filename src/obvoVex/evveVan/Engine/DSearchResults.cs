@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// A block holding an engine result set and its current document.
 [StructLayout(LayoutKind.Sequential, Size = 960), NativeCppClass]
 public unsafe struct DSearchResults
 {

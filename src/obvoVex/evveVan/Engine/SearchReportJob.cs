@@ -120,7 +120,6 @@ public partial class SearchReportJob : DisposableObject
       }
 
       DSearchReportJob* job = (DSearchReportJob*)Module1.AllocateRaw(24UL);
-      job->results = m_pResults;
       job->count = count;
       job->selected = (byte*)Module1.AllocateRaw((ulong)count + 1UL);
       m_job = job;

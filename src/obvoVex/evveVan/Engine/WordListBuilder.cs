@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
@@ -38,9 +39,9 @@ public partial class WordListBuilder : DisposableObject
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool OpenIndex(string indexPath)
     {
-      sbyte* path = (sbyte*)Marshal.StringToCoTaskMemUTF8(indexPath);
-      m_fOpen = Module1.dtsWLB_OpenIndex(*(long*)m_builder, path) != 0;
-      Marshal.FreeCoTaskMem((IntPtr)path);
+      List<IntPtr> strings = new List<IntPtr>();
+      m_fOpen = Module1.dtsWLB_OpenIndex(*(long*)m_builder, Converters.MakeUtf8(indexPath, strings)) != 0;
+      Converters.FreeAll(strings);
       afterList();
       return m_fOpen;
     }

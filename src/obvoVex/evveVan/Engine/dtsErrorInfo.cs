@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// The errors of a job: up to maxMessages messages, each cut to maxLength bytes.
 [StructLayout(LayoutKind.Sequential, Size = 120), NativeCppClass]
 internal unsafe struct dtsErrorInfo
 {

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// Holds the handle of an engine index cache.
 [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]
 public struct dtsIndexCache
 {

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
-// Holds the handle of an engine search filter.
 [StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
 public struct dtsSearchFilter
 {
