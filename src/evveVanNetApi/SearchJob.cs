@@ -395,6 +395,9 @@ namespace evveVan.Engine
 			{	mResultsAsFilter			=	new SearchFilter ()	;
 				job . outputSearchFilter	=	* ( Int64 * ) mResultsAsFilter . getImplementation ()	;
 			}
+			else
+			{	mResultsAsFilter			=	null	;
+			}
 			short result	=	0	;
 			Module1.dtssDoSearchJob ( & job	,	& result )	;
 			mHitCount		=	job . hitCount	;

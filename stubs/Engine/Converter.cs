@@ -159,14 +159,14 @@ namespace EngineStandIn
                     sb.Append(footer).Append("</body></html>");
                     break;
                 case DocText.it_RTF:
-                    sb.Append(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 ");
+                    sb.Append(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 ").Append(header);
                     HitMarker.Append(sb, text, 0, text.Length, words, clean, before, after, RtfEscape);
-                    sb.Append('}');
+                    sb.Append(footer).Append('}');
                     break;
                 case DocText.it_XML:
-                    sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?><document>");
+                    sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?><document>").Append(header);
                     HitMarker.Append(sb, text, 0, text.Length, words, clean, before, after, HtmlEscape);
-                    sb.Append("</document>");
+                    sb.Append(footer).Append("</document>");
                     break;
                 default:
                     sb.Append(header);

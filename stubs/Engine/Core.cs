@@ -16,11 +16,11 @@ namespace EngineStandIn
     {
         public const int dtsnCheckForAbort = 1001,
             dtsnSearchBegin = 2001, dtsnSearchDone = 2002, dtsnSearchWhere = 2003, dtsnSearchFound = 2004,
-            dtsnIndexBegin = 3001, dtsnIndexDone = 3002, dtsnIndexCreate = 3003,
+            dtsnIndexBegin = 3001, dtsnIndexDone = 3002, dtsnIndexCreate = 3003, dtsnIndexCheckingFiles = 3004,
             dtsnIndexStartingFile = 3007, dtsnIndexFileDone = 3009,
             dtsnIndexFileOpenFail = 3010, dtsnIndexFileBinary = 3011, dtsnIndexMergeProgress = 3012,
-            dtsnIndexCompressProgress = 3013, dtsnIndexDeletedFileRemoved = 3027,
-            dtsnIndexListedFileRemoved = 3028, dtsnIndexVerifyProgress = 4001;
+            dtsnIndexCompressProgress = 3013, dtsnIndexDeletedFileRemoved = 3021,
+            dtsnIndexListedFileRemoved = 3022, dtsnIndexVerifyProgress = 4001;
 
         public const int dtsErAccIndex = 1, dtsErAccDirectory = 7, dtsErAccFile = 9,
             dtsErTimeout = 13, dtsErCreateFailed = 14, dtsErFileNotFound = 16,

@@ -162,6 +162,7 @@ namespace EngineStandIn
             foreach (var f in d.Fields ?? new List<KeyValuePair<string, string>>())
             {
                 doc.Add(new StoredField(FieldPrefix + f.Key, f.Value ?? ""));
+                doc.Add(new TextField(Text, f.Value ?? "", Field.Store.NO));
                 if (s.IsUserField(f.Key))
                     doc.Add(new StoredField(UserFieldNames, f.Key));
             }
@@ -251,7 +252,8 @@ namespace EngineStandIn
         }
 
         // The key that names an index folder, whatever form of its path is given.
-        public static string KeyOf(string path) => System.IO.Path.GetFullPath(path).TrimEnd('/', '\\');
+        public static string KeyOf(string path) =>
+            string.IsNullOrWhiteSpace(path) ? "" : System.IO.Path.GetFullPath(path).TrimEnd('/', '\\');
 
         public string Path { get; }
         public IndexSettings Settings { get; }

@@ -16,7 +16,10 @@ namespace EngineStandIn
 {
     internal sealed unsafe class Indexer : IDisposable
     {
-        private const int flCaseSensitive = 4, flAccentSensitive = 8, flRelativePaths = 0x10, flKeepDocIds = 0x400;
+        private const int flAlwaysAdd = 1, flCaseSensitive = 4, flAccentSensitive = 8, flRelativePaths = 0x10, flKeepDocIds = 0x400;
+        private const int ixStepBegin = 1, ixStepCreatingIndex = 2, ixStepCheckingFiles = 3, ixStepReadingFiles = 4,
+            ixStepCompressing = 7, ixStepDone = 8, ixStepVerifyingIndex = 9, ixStepMergingIndexes = 10,
+            ixStepRemovingDeletedFiles = 11;
 
         private sealed class Entry
         {
@@ -35,8 +38,9 @@ namespace EngineStandIn
         private LuceneDirectory dir;
         private IndexWriter writer;
         private Dictionary<string, Entry> docs = new Dictionary<string, Entry>();
-        private uint filesToIndex, filesRead, docsRead, binaryCount, openFailures, wordsInIndex;
-        private int percent;
+        private uint filesToIndex, filesRead, docsRead, filesToCheck, filesChecked, binaryCount, openFailures, wordsInIndex;
+        private ulong bytesToIndex, bytesRead;
+        private int percent, step = ixStepBegin;
         private bool stop, cancelNow;
 
         private Indexer(dtsIndexJob* job, Reporter r)
@@ -74,6 +78,7 @@ namespace EngineStandIn
                 }
             }
             percent = 100;
+            step = ixStepDone;
             Progress(Native.dtsnIndexDone, path);
         }
 
@@ -132,7 +137,11 @@ namespace EngineStandIn
                 };
                 writer = new IndexWriter(dir, config);
                 if (fresh)
+                {
+                    step = ixStepCreatingIndex;
                     Progress(Native.dtsnIndexCreate, path);
+                }
+                step = ixStepRemovingDeletedFiles;
                 if (job->actionRemoveListed != 0)
                     RemoveListed();
                 if (!stop && job->actionRemoveDeleted != 0)
@@ -265,6 +274,7 @@ namespace EngineStandIn
 
         private void Add()
         {
+            step = ixStepCheckingFiles;
             var include = Native.StrList(job->includeFilters);
             var exclude = Native.StrList(job->excludeFilters);
             var files = DocText.EnumerateFiles(Native.StrList(job->foldersToIndex), include, exclude, r);
@@ -281,8 +291,25 @@ namespace EngineStandIn
                 files.AddRange(DocText.EnumerateFiles(listed.Where(n => File.Exists(n) || System.IO.Directory.Exists(n)).ToList(), include, exclude, r)
                     .Where(have.Add));
             }
-            filesToIndex = (uint)files.Count;
+            filesToCheck = (uint)files.Count;
+            var toIndex = new List<string>();
             foreach (string file in files)
+            {
+                if (Abort())
+                    return;
+                var fi = new FileInfo(file);
+                docs.TryGetValue(FileKey(file), out Entry old);
+                if (old == null || old.Size != fi.Length || old.Mod != fi.LastWriteTime.Ticks || (job->indexingFlags & flAlwaysAdd) != 0)
+                {
+                    toIndex.Add(file);
+                    bytesToIndex += (ulong)fi.Length;
+                }
+                filesChecked++;
+            }
+            Progress(Native.dtsnIndexCheckingFiles, path);
+            step = ixStepReadingFiles;
+            filesToIndex = (uint)toIndex.Count;
+            foreach (string file in toIndex)
             {
                 if (Abort())
                     return;
@@ -298,10 +325,7 @@ namespace EngineStandIn
         {
             var fi = new FileInfo(file);
             string key = FileKey(file);
-            long mod = fi.LastWriteTimeUtc.Ticks;
             docs.TryGetValue(key, out Entry old);
-            if (old != null && old.Size == fi.Length && old.Mod == mod)
-                return;
             Progress(Native.dtsnIndexStartingFile, file, new StoredDoc { Name = file, Size = fi.Length });
             byte[] data = ReadFile(file);
             if (data == null || !Extract(data, file, file, out string text, out string title, out int type))
@@ -314,8 +338,8 @@ namespace EngineStandIn
                 Text = text,
                 TypeId = type,
                 Size = data.Length,
-                ModifiedTicks = mod,
-                CreatedTicks = fi.CreationTimeUtc.Ticks,
+                ModifiedTicks = fi.LastWriteTime.Ticks,
+                CreatedTicks = fi.CreationTime.Ticks,
                 IsFile = true,
             }, key, old != null && (job->indexingFlags & flKeepDocIds) != 0 ? old.DocId : 0);
         }
@@ -375,9 +399,9 @@ namespace EngineStandIn
             if (isFile && File.Exists(full))
             {
                 if (mod == 0)
-                    mod = File.GetLastWriteTimeUtc(full).Ticks;
+                    mod = File.GetLastWriteTime(full).Ticks;
                 if (created == 0)
-                    created = File.GetCreationTimeUtc(full).Ticks;
+                    created = File.GetCreationTime(full).Ticks;
             }
             docs.TryGetValue(key, out Entry old);
             Store(new StoredDoc
@@ -400,7 +424,9 @@ namespace EngineStandIn
         {
             try
             {
-                return File.ReadAllBytes(file);
+                byte[] data = File.ReadAllBytes(file);
+                bytesRead += (ulong)data.Length;
+                return data;
             }
             catch (Exception e)
             {
@@ -450,6 +476,7 @@ namespace EngineStandIn
 
         private void Compress()
         {
+            step = ixStepCompressing;
             percent = 0;
             Progress(Native.dtsnIndexCompressProgress, path);
             writer.ForceMerge(1);
@@ -459,6 +486,7 @@ namespace EngineStandIn
 
         private void Merge()
         {
+            step = ixStepMergingIndexes;
             var sources = MergeSources();
             for (int i = 0; i < sources.Count && !stop; i++)
             {
@@ -483,6 +511,7 @@ namespace EngineStandIn
 
         private void Verify()
         {
+            step = ixStepVerifyingIndex;
             percent = 0;
             Progress(Native.dtsnIndexVerifyProgress, path);
             using (var d = IndexStore.OpenDirectory(path))
@@ -512,6 +541,7 @@ namespace EngineStandIn
         {
             var p = new dtsIndexProgressInfo
             {
+                step = step,
                 percentDone = percent,
                 indexPath = arena.Add(path),
                 fileName = arena.Add(d?.Name ?? (command == Native.dtsnIndexFileOpenFail ? text : null)),
@@ -524,10 +554,14 @@ namespace EngineStandIn
                 filesToIndex = filesToIndex,
                 filesRead = filesRead,
                 docsRead = docsRead,
+                filesToCheck = filesToCheck,
+                filesChecked = filesChecked,
                 binaryCount = binaryCount,
                 openFailures = openFailures,
                 docsInIndex = (uint)docs.Count,
                 wordsInIndex = wordsInIndex,
+                bytesToIndex = bytesToIndex,
+                bytesRead = bytesRead,
                 elapsedSeconds = (uint)clock.Elapsed.TotalSeconds,
             };
             r.Send(command, text, &p);

@@ -55,7 +55,7 @@ namespace EngineStandIn
             }
             sb.Append(Native.Str(job->footer));
             Converter.Output(sb.ToString(), Native.Str(job->outputFile), job->outputToString != 0, job->outputStringMaxSize,
-                &job->outputString, Encoding.UTF8, r);
+                &job->outputString, new UTF8Encoding(false), r);
         }
 
         static void AppendDoc(StringBuilder sb, ResultEntry e, dtsSearchReportJob* job, Func<string, string> esc)

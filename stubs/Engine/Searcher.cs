@@ -17,7 +17,7 @@ namespace EngineStandIn
         readonly Utf8Arena arena = new Utf8Arena();
         string request, conditions;
         int totalHits, bestScore;
-        uint filesSearched;
+        uint filesToSearch, filesSearched;
         bool stop;
 
         Searcher(dtsSearchJob* job)
@@ -71,12 +71,16 @@ namespace EngineStandIn
             cond = conditions == null ? null : Request.Parse(conditions, job->searchFlags, job->fuzziness, caseSensitive, accentSensitive);
         }
 
-        void Progress(int command, string indexPath, string fileName)
+        void Progress(int command, string indexPath, string fileName, long size = 0, int typeId = 0, int wordCount = 0)
         {
             var info = new dtsSearchProgressInfo
             {
                 indexPath = arena.Add(indexPath),
                 fileName = arena.Add(fileName),
+                fileSize = size,
+                fileTypeId = typeId,
+                fileWordCount = wordCount,
+                filesToSearch = filesToSearch,
                 filesSearched = filesSearched,
                 totalHitCount = (uint)totalHits,
                 totalFileCount = (uint)found.Count,
@@ -149,16 +153,17 @@ namespace EngineStandIn
 
         void SearchIndex(int which, string path)
         {
+            var ids = new List<int>();
             if (!IndexCacheImpl.Use(job->indexCache, path, store =>
             {
+                filesToSearch += (uint)store.Reader.NumDocs;
                 Progress(Native.dtsnSearchWhere, path, null);
                 Parse(store.CaseSensitive, store.AccentSensitive, out var req, out var cond);
-                var ids = new List<int>();
                 foreach (var doc in store.Docs())
                 {
                     if (Interrupted()) break;
                     filesSearched++;
-                    var e = Match(req, cond, doc.Text);
+                    var e = Match(req, cond, string.Join("\n", doc.Fields.Select(f => f.Value).Prepend(doc.Text)));
                     if (e == null) continue;
                     e.Filename = doc.Name;
                     e.DisplayName = doc.DisplayName;
@@ -173,9 +178,9 @@ namespace EngineStandIn
                     e.UserFields = doc.UserFields ?? e.UserFields;
                     if (Accept(e)) ids.Add(doc.DocId);
                 }
-                Native.Get<SearchFilterImpl>(job->outputSearchFilter)?.SetIndex(path, ids);
             }))
                 r.Error(Native.dtsErAccIndex, "Unable to open the index " + path, path);
+            Native.Get<SearchFilterImpl>(job->outputSearchFilter)?.SetIndex(path, ids);
         }
 
         void SearchFolders()
@@ -183,15 +188,17 @@ namespace EngineStandIn
             var folders = Native.StrList(job->foldersToSearch);
             if (folders.Count == 0) return;
             var files = DocText.EnumerateFiles(folders, Native.StrList(job->includeFilters), Native.StrList(job->excludeFilters), r);
+            filesToSearch += (uint)files.Count;
             Parse(false, false, out var req, out var cond);
             foreach (string file in files)
             {
                 if (Interrupted()) break;
-                Progress(Native.dtsnSearchWhere, null, file);
                 byte[] data;
                 try { data = File.ReadAllBytes(file); }
                 catch (Exception) { continue; }
-                if (!DocText.Extract(data, file, out string text, out string title, out int typeId)) continue;
+                bool isText = DocText.Extract(data, file, out string text, out string title, out int typeId);
+                Progress(Native.dtsnSearchWhere, null, file, data.Length, typeId, isText ? DocText.Tokenize(text).Count : 0);
+                if (!isText) continue;
                 filesSearched++;
                 var e = Match(req, cond, text);
                 if (e == null) continue;
@@ -201,8 +208,8 @@ namespace EngineStandIn
                 e.IndexPath = "";
                 e.TypeId = typeId;
                 e.Size = data.Length;
-                e.ModifiedTicks = fi.LastWriteTimeUtc.Ticks;
-                e.CreatedTicks = fi.CreationTimeUtc.Ticks;
+                e.ModifiedTicks = fi.LastWriteTime.Ticks;
+                e.CreatedTicks = fi.CreationTime.Ticks;
                 Accept(e);
             }
         }

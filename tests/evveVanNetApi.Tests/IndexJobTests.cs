@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using evveVan.Engine;
 using Xunit;
@@ -9,6 +10,13 @@ namespace evveVanNetApi.Tests
 {
     public class IndexJobTests
     {
+        private sealed class Updates : IIndexStatusHandler
+        {
+            public List<MessageCode> Codes = new List<MessageCode>();
+            public AbortValue CheckForAbort() => AbortValue.Continue;
+            public void OnProgressUpdate(IndexProgressInfo info) => Codes.Add(info.UpdateType);
+        }
+
         [Fact]
         public void BuildsFromFoldersWithFiltersAndReplacesChangedFiles()
         {
@@ -41,6 +49,11 @@ namespace evveVanNetApi.Tests
                 update.IncludeFilters.Add("*.txt");
                 update.ExcludeFilters.Add("skip*");
                 Assert.True(update.Execute(), TestFolder.ErrorsOf(update.Errors));
+                Updates updates = new Updates();
+                update.StatusHandler = updates;
+                update.IndexingFlags = IndexingFlags.dtsAlwaysAdd;
+                Assert.True(update.Execute(), TestFolder.ErrorsOf(update.Errors));
+                Assert.Equal(1, updates.Codes.Count(c => c == MessageCode.dtsnIndexFileDone));
             }
             Assert.Equal(new[] { "a.txt" }, t.Found("ix", "banana"));
             Assert.Equal(new[] { "b.html" }, t.Found("ix", "apple"));
@@ -186,6 +199,7 @@ namespace evveVanNetApi.Tests
                 Assert.Equal("Ann Lee", search.Results.CurrentItem.UserFields["author"]);
                 Assert.Equal("fruit", search.Results.CurrentItem.UserFields["subject"]);
             }
+            Assert.Equal(new[] { "three" }, t.Found("ix", "lee"));
             Assert.Empty(t.Found("ix", "cannot"));
         }
 
@@ -199,8 +213,10 @@ namespace evveVanNetApi.Tests
             t.Index("ix", "docs");
             t.Write("remove.txt", a + Environment.NewLine);
             File.Delete(c);
+            Updates updates = new Updates();
             using (IndexJob job = new IndexJob())
             {
+                job.StatusHandler = updates;
                 job.IndexPath = t.PathOf("ix");
                 job.ActionRemoveListed = true;
                 job.ToRemoveListName = t.PathOf("remove.txt");
@@ -208,6 +224,8 @@ namespace evveVanNetApi.Tests
                 Assert.True(job.Execute(), TestFolder.ErrorsOf(job.Errors));
             }
             Assert.Equal(new[] { "b.txt" }, t.Found("ix", "common"));
+            Assert.Contains(MessageCode.dtsnIndexListedFileRemoved, updates.Codes);
+            Assert.Contains(MessageCode.dtsnIndexDeletedFileRemoved, updates.Codes);
         }
 
         [Fact]

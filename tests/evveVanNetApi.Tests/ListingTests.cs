@@ -99,9 +99,11 @@ namespace evveVanNetApi.Tests
         {
             public int Started;
             public volatile bool Done;
+            public IndexProgressInfo Last;
             public AbortValue CheckForAbort() => Started >= 2 ? AbortValue.Cancel : AbortValue.Continue;
             public void OnProgressUpdate(IndexProgressInfo info)
             {
+                Last = info;
                 if (info.UpdateType == MessageCode.dtsnIndexStartingFile)
                 {
                     Assert.NotNull(info.File.Name);
@@ -129,6 +131,9 @@ namespace evveVanNetApi.Tests
             }
             Assert.Equal(2, progress.Started);
             Assert.True(progress.Done);
+            Assert.Equal(IndexingStep.ixStepDone, progress.Last.Step);
+            Assert.Equal(5u, progress.Last.FilesChecked);
+            Assert.True(progress.Last.BytesRead64 > 0 && progress.Last.BytesRead64 < progress.Last.BytesToIndex64);
             Assert.Equal(2, t.Found("ix", "file").Count);
 
             using (IndexJob job = t.IndexJob("ix2", "docs"))

@@ -46,7 +46,7 @@ namespace evveVanNetApi.Tests
             report.OutputToString = false;
             report.OutputFile = t.PathOf("report.txt");
             report.Execute();
-            Assert.Equal(first, File.ReadAllText(t.PathOf("report.txt")));
+            Assert.Equal(Encoding.UTF8.GetBytes(first), File.ReadAllBytes(t.PathOf("report.txt")));
         }
 
         [Fact]
@@ -82,6 +82,12 @@ namespace evveVanNetApi.Tests
             Assert.Equal(html, Convert(c => c.InputText = text));
             Assert.Equal(html, Convert(c => c.InputBytes = Encoding.UTF8.GetBytes(text)));
             Assert.Equal(html, Convert(c => c.InputStream = new MemoryStream(Encoding.UTF8.GetBytes(text))));
+            foreach (OutputFormats format in new[] { OutputFormats.itRTF, OutputFormats.itXML })
+            {
+                using FileConverter converter = new FileConverter { InputText = text, OutputFormat = format, OutputToString = true, Header = "HEAD", Footer = "FOOT" };
+                Assert.True(converter.Execute());
+                Assert.Matches("(?s)HEAD.*hit.*FOOT.", converter.OutputString);
+            }
         }
 
         [Fact]

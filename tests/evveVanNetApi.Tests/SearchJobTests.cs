@@ -40,10 +40,21 @@ namespace evveVanNetApi.Tests
             Assert.Equal(5, item.WordCount);
             Assert.Equal(23, item.Size);
             Assert.Equal(TypeId.it_Ansi, item.TypeId);
+            Assert.Equal(File.GetLastWriteTime(item.Filename), item.ModifiedDate);
             Assert.Equal(2, item.HitsByWord.Length);
             Assert.True(item.Score > 0);
             Assert.False(job.Results.GetNthDoc(1));
             job.Results.Empty();
+            Assert.False(job.Results.GetNthDoc(0));
+
+            job.Request = "apple";
+            job.ExecuteInThread();
+            while (!job.IsThreadDone())
+            {
+                Thread.Sleep(1);
+            }
+            Assert.Equal(3, job.FileCount);
+            job.Results.Dispose();
             Assert.False(job.Results.GetNthDoc(0));
         }
 
@@ -146,8 +157,14 @@ namespace evveVanNetApi.Tests
             job.FoldersToSearch.Add(t.PathOf("docs") + "<+>");
             job.ExcludeFilters.Add("c.*");
             job.Request = "loose";
+            Handler handler = new Handler();
+            job.StatusHandler = handler;
             job.Execute();
             Assert.Equal(new[] { "a.txt", "b.txt" }, TestFolder.ShortNames(job.Results));
+            Assert.Equal(3u, handler.LastFile.FilesToSearch);
+            Assert.Equal(TypeId.it_Ansi, handler.LastFile.File.TypeId);
+            Assert.Equal(3, handler.LastFile.File.WordCount);
+            Assert.Equal(16L, handler.LastFile.File.Size);
         }
 
         private sealed class Handler : ISearchStatusHandler2
@@ -155,12 +172,17 @@ namespace evveVanNetApi.Tests
             public List<string> Indexes = new List<string>();
             public List<string> Found = new List<string>();
             public int Updates;
+            public SearchProgressInfo LastFile;
             public AbortValue Abort = AbortValue.Continue;
 
             public AbortValue CheckForAbort() => Abort;
             public void OnSearchingIndex(string index) => Indexes.Add(index);
             public void OnSearchingFile(string filename) { }
-            public void OnProgressUpdate(SearchProgressInfo info) => Updates++;
+            public void OnProgressUpdate(SearchProgressInfo info)
+            {
+                Updates++;
+                LastFile = info.File.Name != null ? info : LastFile;
+            }
 
             public void OnFound(SearchResultsItem item)
             {
@@ -252,6 +274,17 @@ namespace evveVanNetApi.Tests
             Assert.Equal(3, only.GetItems(0).Length);
             only.SelectNone(0);
             Assert.Empty(only.GetItems(0));
+
+            using SearchJob two = new SearchJob();
+            two.IndexesToSearch.Add(t.PathOf("missing"));
+            two.IndexesToSearch.Add(t.PathOf("ix"));
+            two.Request = "apple";
+            two.WantResultsAsFilter = true;
+            two.Execute();
+            Assert.Equal(3, two.ResultsAsFilter.GetItems(1).Length);
+            two.WantResultsAsFilter = false;
+            two.Execute();
+            Assert.Null(two.ResultsAsFilter);
         }
 
         [Fact]

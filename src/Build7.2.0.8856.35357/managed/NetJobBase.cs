@@ -103,6 +103,7 @@ namespace evveVan.Engine
 
 		protected void ExecuteInThreadImp()
 		{
+			this.bDone = false;
 			this.executingDelegate = new NetJobBase.ExecuteDelegate(this.Execute);
 			this.asrExecutingResult = Task.Run(() => this.executingDelegate());
 		}

@@ -103,6 +103,11 @@ namespace evveVan.Engine
 			GC.KeepAlive(this);
 		}
 
+		protected override void DisposeUnmanagedItems()
+		{
+			this.deleteResults();
+		}
+
 		protected unsafe void deleteResults()
 		{
 			DSearchResults* results = this.m_results;
