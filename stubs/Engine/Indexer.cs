@@ -292,7 +292,7 @@ namespace EngineStandIn
                     .Where(have.Add));
             }
             filesToCheck = (uint)files.Count;
-            var toIndex = new List<string>();
+            var toIndex = new List<FileInfo>();
             foreach (string file in files)
             {
                 if (Abort())
@@ -301,7 +301,7 @@ namespace EngineStandIn
                 docs.TryGetValue(FileKey(file), out Entry old);
                 if (old == null || old.Size != fi.Length || old.Mod != fi.LastWriteTime.Ticks || (job->indexingFlags & flAlwaysAdd) != 0)
                 {
-                    toIndex.Add(file);
+                    toIndex.Add(fi);
                     bytesToIndex += (ulong)fi.Length;
                 }
                 filesChecked++;
@@ -309,11 +309,11 @@ namespace EngineStandIn
             Progress(Native.dtsnIndexCheckingFiles, path);
             step = ixStepReadingFiles;
             filesToIndex = (uint)toIndex.Count;
-            foreach (string file in toIndex)
+            foreach (FileInfo fi in toIndex)
             {
                 if (Abort())
                     return;
-                AddFile(file);
+                AddFile(fi);
                 filesRead++;
                 percent = (int)(filesRead * 100 / filesToIndex);
             }
@@ -321,11 +321,9 @@ namespace EngineStandIn
                 AddDataSource();
         }
 
-        private void AddFile(string file)
+        private void AddFile(FileInfo fi)
         {
-            var fi = new FileInfo(file);
-            string key = FileKey(file);
-            docs.TryGetValue(key, out Entry old);
+            string file = fi.FullName;
             Progress(Native.dtsnIndexStartingFile, file, new StoredDoc { Name = file, Size = fi.Length });
             byte[] data = ReadFile(file);
             if (data == null || !Extract(data, file, file, out string text, out string title, out int type))
@@ -341,7 +339,7 @@ namespace EngineStandIn
                 ModifiedTicks = fi.LastWriteTime.Ticks,
                 CreatedTicks = fi.CreationTime.Ticks,
                 IsFile = true,
-            }, key, old != null && (job->indexingFlags & flKeepDocIds) != 0 ? old.DocId : 0);
+            }, FileKey(file));
         }
 
         private void AddDataSource()
@@ -403,7 +401,6 @@ namespace EngineStandIn
                 if (created == 0)
                     created = File.GetCreationTime(full).Ticks;
             }
-            docs.TryGetValue(key, out Entry old);
             Store(new StoredDoc
             {
                 Name = full,
@@ -416,7 +413,7 @@ namespace EngineStandIn
                 CreatedTicks = created,
                 IsFile = isFile,
                 Fields = ParseFields(Native.Str(s->fields)),
-            }, key, old != null && (job->indexingFlags & flKeepDocIds) != 0 ? old.DocId : 0);
+            }, key);
         }
 
         // The file's bytes, or null after reporting that it could not be opened.
@@ -458,10 +455,11 @@ namespace EngineStandIn
             return list;
         }
 
-        // Adds or replaces the document of the key; keepId > 0 keeps that doc id, else a new one.
-        private void Store(StoredDoc d, string key, int keepId, bool report = true)
+        // Adds or replaces the document of the key, under a new doc id or, with dtsIndexKeepExistingDocIds,
+        // the replaced document's; a merged document always gets a new one and is not reported.
+        private void Store(StoredDoc d, string key, bool merged = false)
         {
-            d.DocId = keepId > 0 ? keepId : settings.NextDocId++;
+            d.DocId = !merged && (job->indexingFlags & flKeepDocIds) != 0 && docs.TryGetValue(key, out Entry old) ? old.DocId : settings.NextDocId++;
             d.WordCount = DocText.Tokenize(d.Text).Count;
             var doc = IndexLayout.ToDocument(d, key, settings);
             if (docs.ContainsKey(key))
@@ -470,7 +468,7 @@ namespace EngineStandIn
                 writer.AddDocument(doc);
             docs[key] = new Entry { DocId = d.DocId, Size = d.Size, Mod = d.ModifiedTicks, IsFile = d.IsFile, Name = d.Name };
             docsRead++;
-            if (report)
+            if (!merged)
                 Progress(Native.dtsnIndexFileDone, d.Name, d);
         }
 
@@ -502,7 +500,7 @@ namespace EngineStandIn
                 {
                     if (Abort())
                         break;
-                    Store(d, d.IsFile ? FileKey(d.Name) : d.Name, 0, false);
+                    Store(d, d.IsFile ? FileKey(d.Name) : d.Name, true);
                 }
             }
             percent = 100;

@@ -100,11 +100,12 @@ namespace EngineStandIn
             return stop = r.CheckForAbort() != 0;
         }
 
-        // The entry for a document that satisfies the request (and the boolean conditions), else null.
-        static ResultEntry Match(Request req, Request cond, string text)
+        // The entry for a document that satisfies the request (and the boolean conditions), else null;
+        // tokens are the text's words when already broken.
+        static ResultEntry Match(Request req, Request cond, string text, List<Word> tokens = null)
         {
             text ??= "";
-            var tokens = DocText.Tokenize(text);
+            tokens ??= DocText.Tokenize(text);
             var words = new DocWords(text, tokens, req ?? cond);
             if (cond != null && !cond.Match(words, out _, out _)) return null;
             int[] hits = Array.Empty<int>();
@@ -197,10 +198,11 @@ namespace EngineStandIn
                 try { data = File.ReadAllBytes(file); }
                 catch (Exception) { continue; }
                 bool isText = DocText.Extract(data, file, out string text, out string title, out int typeId);
-                Progress(Native.dtsnSearchWhere, null, file, data.Length, typeId, isText ? DocText.Tokenize(text).Count : 0);
+                var tokens = isText ? DocText.Tokenize(text) : null;
+                Progress(Native.dtsnSearchWhere, null, file, data.Length, typeId, tokens?.Count ?? 0);
                 if (!isText) continue;
                 filesSearched++;
-                var e = Match(req, cond, text);
+                var e = Match(req, cond, text, tokens);
                 if (e == null) continue;
                 var fi = new FileInfo(file);
                 e.Filename = e.DisplayName = fi.FullName;
