@@ -152,7 +152,7 @@ namespace evveVanNetApi.Tests
                 Assert.Equal(2, list.OutputString.Split('\n', StringSplitOptions.RemoveEmptyEntries).Length);
                 list.AbortThread();
                 list.Execute();
-                Assert.Equal("", list.OutputString);
+                Assert.Equal(2, list.OutputString.Split('\n', StringSplitOptions.RemoveEmptyEntries).Length);
             }
         }
 

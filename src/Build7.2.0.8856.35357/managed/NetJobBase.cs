@@ -121,7 +121,10 @@ namespace evveVan.Engine
 
 		protected void AbortThread(AbortValue abortValue)
 		{
-			this.abortValue = abortValue;
+			if (!this.bDone)
+			{
+				this.abortValue = abortValue;
+			}
 		}
 
 		protected unsafe void freeJob()
