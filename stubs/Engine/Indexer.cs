@@ -27,6 +27,8 @@ namespace EngineStandIn
             public long Size, Mod;
             public bool IsFile;
             public string Name;
+
+            public static Entry Of(StoredDoc d) => new Entry { DocId = d.DocId, Size = d.Size, Mod = d.ModifiedTicks, IsFile = d.IsFile, Name = d.Name };
         }
 
         private readonly dtsIndexJob* job;
@@ -176,7 +178,7 @@ namespace EngineStandIn
                 return null;
             settings = s.Settings;
             foreach (StoredDoc d in s.Docs())
-                docs[d.IsFile ? FileKey(d.Name) : d.Name] = new Entry { DocId = d.DocId, Size = d.Size, Mod = d.ModifiedTicks, IsFile = d.IsFile, Name = d.Name };
+                docs[DocKey(d.Name, d.IsFile)] = Entry.Of(d);
             wordsInIndex = IndexLayout.CountWords(s.Reader);
             return s.Settings;
         }
@@ -224,6 +226,9 @@ namespace EngineStandIn
         }
 
         private string FileKey(string fullName) => IndexLayout.StoredName(fullName, path, settings);
+
+        // The key of a document in the index: a file's stored name, or the data source's name of another document.
+        private string DocKey(string name, bool isFile) => isFile ? FileKey(name) : name;
 
         private List<string> ReadList(string listName)
         {
@@ -367,7 +372,7 @@ namespace EngineStandIn
             }
             bool isFile = s->isFile != 0 && name.Length > 0;
             string full = isFile ? Path.GetFullPath(name) : name;
-            string key = isFile ? FileKey(full) : name;
+            string key = DocKey(full, isFile);
             Progress(Native.dtsnIndexStartingFile, full);
             string text, title = null;
             int type;
@@ -466,7 +471,7 @@ namespace EngineStandIn
                 writer.UpdateDocument(new Term(IndexLayout.Key, key), doc);
             else
                 writer.AddDocument(doc);
-            docs[key] = new Entry { DocId = d.DocId, Size = d.Size, Mod = d.ModifiedTicks, IsFile = d.IsFile, Name = d.Name };
+            docs[key] = Entry.Of(d);
             docsRead++;
             if (!merged)
                 Progress(Native.dtsnIndexFileDone, d.Name, d);
@@ -500,7 +505,7 @@ namespace EngineStandIn
                 {
                     if (Abort())
                         break;
-                    Store(d, d.IsFile ? FileKey(d.Name) : d.Name, true);
+                    Store(d, DocKey(d.Name, d.IsFile), true);
                 }
             }
             percent = 100;
