@@ -139,7 +139,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		return ((attributes >> 4 & 1u) == 0) ? true : false;
+		return ((attributes & 1u) != 0) ? true : false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

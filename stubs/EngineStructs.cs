@@ -102,10 +102,14 @@ public unsafe struct dtsIndexJob
     public sbyte* includeFilters;   // list of file-name wildcards
     public sbyte* excludeFilters;
     public sbyte* storedFields;
+    public sbyte* enumerableFields;
     public sbyte* indexesToMerge;
     public sbyte* toRemoveListName;
     public sbyte* toAddFileListName;
     public sbyte* createCompatibleIndexPath;
+    public int maxMemToUseMB;
+    public int autoCommitIntervalMB;
+    public sbyte* tempFileDir;
 }
 
 public unsafe struct dtsSearchJob
@@ -226,6 +230,11 @@ public unsafe struct dtsFileConvertJob2
     public sbyte* extractionOutputLocation;
     public sbyte* extractionOutputFileListName;
     public sbyte* extractionFilenamePrefix;
+    public sbyte* extractionOutputReference;
+    public sbyte* extractionUnnamedAttachmentLinkText;
+    public sbyte* extractionAllowedExtensions;
+    public sbyte* extractionDefaultExtension;
+    public sbyte* alphabetLocation;
     public int detectedTypeId;      // out
     public long outputString;       // out: a dtssString handle
 }

@@ -290,10 +290,14 @@ mCreateCompatibleIndexPath;
 			job . includeFilters	=	Converters.MakeUtf8List ( mIncludeFilters	,	strings )	;
 			job . excludeFilters	=	Converters.MakeUtf8List ( mExcludeFilters	,	strings )	;
 			job . storedFields		=	Converters.MakeUtf8List ( mStoredFields	,	strings )	;
+			job . enumerableFields	=	Converters.MakeUtf8List ( mEnumerableFields	,	strings )	;
 			job . indexesToMerge	=	Converters.MakeUtf8List ( mIndexesToMerge	,	strings )	;
 			job . toRemoveListName	=	Converters.MakeUtf8 ( mToRemoveListName	,	strings )	;
 			job . toAddFileListName	=	Converters.MakeUtf8 ( mToAddFileListName	,	strings )	;
 			job . createCompatibleIndexPath	=	Converters.MakeUtf8 ( mCreateCompatibleIndexPath	,	strings )	;
+			job . maxMemToUseMB		=	mMaxMemToUseMB	;
+			job . autoCommitIntervalMB	=	mAutoCommitIntervalMB	;
+			job . tempFileDir		=	Converters.MakeUtf8 ( mTempFileDir	,	strings )	;
 			if ( mDataSourceToIndex != null )
 			{	job . pDataSourceCallBack	=	& IndexJob.dataSourceCallBack	;
 			}

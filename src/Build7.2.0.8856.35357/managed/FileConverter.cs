@@ -45,6 +45,7 @@ namespace evveVan.Engine
 			job->docTypeTag = Converters.MakeUtf8(this.m_docTypeTag, strings);
 			job->flags = (int)this.m_flags;
 			job->timeoutSeconds = this.m_timeoutSeconds;
+			job->alphabetLocation = Converters.MakeUtf8(this.m_alphabetLocation, strings);
 			ExtractionOptions extractionOptions = this.m_extractionOptions;
 			if (extractionOptions != null)
 			{
@@ -52,30 +53,40 @@ namespace evveVan.Engine
 				job->extractionOutputLocation = Converters.MakeUtf8(extractionOptions.OutputLocation, strings);
 				job->extractionOutputFileListName = Converters.MakeUtf8(extractionOptions.OutputFileListName, strings);
 				job->extractionFilenamePrefix = Converters.MakeUtf8(extractionOptions.FilenamePrefix, strings);
+				job->extractionOutputReference = Converters.MakeUtf8(extractionOptions.OutputReference, strings);
+				job->extractionUnnamedAttachmentLinkText = Converters.MakeUtf8(extractionOptions.UnnamedAttachmentLinkText, strings);
+				job->extractionAllowedExtensions = Converters.MakeUtf8(extractionOptions.AllowedExtensions, strings);
+				job->extractionDefaultExtension = Converters.MakeUtf8(extractionOptions.DefaultExtension, strings);
 			}
-			byte[] input = this.m_inputBytes;
-			if (input == null && this.m_inputStream != null)
+			try
 			{
-				input = Converters.ReadAll(this.m_inputStream);
-			}
-			short result = 0;
-			fixed (byte* bytes = input)
-			{
-				fixed (int* hits = this.m_hits)
+				byte[] input = this.m_inputBytes;
+				if (input == null && this.m_inputStream != null)
 				{
-					job->inputBytes = bytes;
-					job->inputByteCount = (input != null) ? input.Length : 0;
-					job->hits = hits;
-					job->hitCount = (this.m_hits != null) ? this.m_hits.Length : 0;
-					Module1.dtssConvertFile2(job, &result);
+					input = Converters.ReadAll(this.m_inputStream);
 				}
+				short result = 0;
+				fixed (byte* bytes = input)
+				{
+					fixed (int* hits = this.m_hits)
+					{
+						job->inputBytes = bytes;
+						job->inputByteCount = (input != null) ? input.Length : 0;
+						job->hits = hits;
+						job->hitCount = (this.m_hits != null) ? this.m_hits.Length : 0;
+						Module1.dtssConvertFile2(job, &result);
+					}
+				}
+			}
+			finally
+			{
+				Converters.FreeAll(strings);
 			}
 			this.m_detectedTypeId = (TypeId)job->detectedTypeId;
 			if (this.m_outputToString)
 			{
 				this.m_outputString = Converters.TakeEngineString(job->outputString);
 			}
-			Converters.FreeAll(strings);
 			this.m_errors.SetErrors(&convertJob->errorInfo);
 			GC.KeepAlive(this);
 			return this.m_errors.Count == 0;
