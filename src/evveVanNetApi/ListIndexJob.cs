@@ -188,6 +188,8 @@ bool mOutputToString;
 			{
 				try
 				{
+					ApiObjectCounter.OnDelete ( ApiObjectCounter.ApiObjectType.otListIndexJob
+					)				            ;
 				}
 				finally
 				{	base . Dispose ( true )	;

@@ -19,6 +19,7 @@ namespace evveVan.Engine
 		private void OnDestroy()
 		{
 			this.DisposeUnmanagedItems();
+			ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otIndexCache);
 		}
 
 		public int MaxCount

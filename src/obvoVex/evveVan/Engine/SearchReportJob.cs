@@ -198,6 +198,7 @@ public partial class SearchReportJob : DisposableObject
         try
         {
           ReleaseNativeResources();
+          ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otSearchReportJob);
           return;
         }
         finally

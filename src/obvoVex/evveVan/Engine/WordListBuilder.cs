@@ -244,6 +244,10 @@ public partial class WordListBuilder : DisposableObject
           }
         }
       }
+      if (fp == null)
+      {
+        Module1.dtsWLB_SetSearchFilter(*(long*)m_builder, null);
+      }
 
       GC.KeepAlive(this);
     }
