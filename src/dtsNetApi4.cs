@@ -471,7 +471,7 @@ internal partial class Module1
 
 	internal unsafe static void* FreeOptions(DOptions* options, uint flags)
 	{
-		Module1.fhh(options);
+		Module1.DestroyOptions(options);
 		if ((flags & 1U) != 0U)
 		{
 			Module1.delete(options, 7896UL);
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	internal unsafe static void* FreeErrorInfo(dtsErrorInfo* errorInfo, uint flags)
 	{
-		Module1.eay(errorInfo);
+		Module1.DestroyErrorInfo(errorInfo);
 		if ((flags & 1U) != 0U)
 		{
 			Module1.delete(errorInfo, 120UL);
@@ -575,7 +575,7 @@ internal partial class Module1
 
 	internal unsafe static string GetStringPropertyText(DStringProperty* a)
 	{
-		return Module1.edn((DString*)a);
+		return Module1.StringFromUtf8((DString*)a);
 	}
 
 	internal unsafe static void OnCApiIndexProgress(InternalApiIndexJob.CApiIndexJob* job, dtsIndexProgressInfo* info)

@@ -389,7 +389,7 @@ namespace evveVan.Engine
 			job . timeoutSeconds		=	mTimeoutSeconds	;
 			job . maxSearchRequestLength	=	mMaxSearchRequestLength	;
 			job . indexCache			=	( m_pIndexCache != null )	?	m_pIndexCache -> cache	:	0	;
-			DSearchResults* results	=	Module1.evg ( ( DSearchResults * ) Module1.AllocateRaw ( 960 )	,	mMaxFilesToRetrieve	,	0 )	;
+			DSearchResults* results	=	Module1.InitSearchResults ( ( DSearchResults * ) Module1.AllocateRaw ( 960 )	,	mMaxFilesToRetrieve	,	0 )	;
 			job . results				=	results -> results	;
 			if ( mWantResultsAsFilter )
 			{	mResultsAsFilter			=	new SearchFilter ()	;

@@ -16,7 +16,7 @@ namespace evveVan.Engine
 			{
 				return text;
 			}
-			return Module1.edn(s);
+			return Module1.StringFromUtf8(s);
 		}
 
 		public unsafe static sbyte* MakeUtf8(string s, List<IntPtr> toFree)

@@ -11,11 +11,11 @@ internal struct DFileConvertJob
 
 internal partial class Module1
 {
-	internal static unsafe CInternalApiConvertJob* fhj(CInternalApiConvertJob* a)
+	internal static unsafe CInternalApiConvertJob* InitFileConvertJob(CInternalApiConvertJob* a)
 	{
 		DFileConvertJob* job = (DFileConvertJob*)a;
 		*job = default(DFileConvertJob);
-		eaz(&job->errorInfo, 100, 8192);
+		InitErrorInfo(&job->errorInfo, 100, 8192);
 		job->job.callback.pReportCallBack = &ReportToErrorInfo;
 		job->job.callback.pReportData = (System.IntPtr)(&job->errorInfo);
 		return a;

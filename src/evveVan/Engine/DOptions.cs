@@ -11,7 +11,7 @@ internal unsafe struct DOptions
 
 internal partial class Module1
 {
-	internal static unsafe void fhh(DOptions* a)
+	internal static unsafe void DestroyOptions(DOptions* a)
 	{
 		for (int i = 0; i < a->count; i++)
 		{

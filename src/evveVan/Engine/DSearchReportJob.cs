@@ -11,12 +11,12 @@ public unsafe struct DSearchReportJob
 
 internal partial class Module1
 {
-	internal static unsafe void eyk(DSearchReportJob* a)
+	internal static unsafe void SelectAllReportItems(DSearchReportJob* a)
 	{
-		eym(a, 0, a->count - 1);
+		SelectReportItems(a, 0, a->count - 1);
 	}
 
-	internal static unsafe void eyl(DSearchReportJob* a)
+	internal static unsafe void ClearReportSelections(DSearchReportJob* a)
 	{
 		for (int i = 0; i < a->count; i++)
 		{
@@ -24,7 +24,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void eym(DSearchReportJob* a, int iFirstItem, int iLastItem)
+	internal static unsafe void SelectReportItems(DSearchReportJob* a, int iFirstItem, int iLastItem)
 	{
 		for (int i = (iFirstItem < 0) ? 0 : iFirstItem; i <= iLastItem && i < a->count; i++)
 		{

@@ -12,14 +12,14 @@ public unsafe struct DSearchResults
 
 internal partial class Module1
 {
-	internal static unsafe DSearchResults* evg(DSearchResults* a, int maxCount, int flags)
+	internal static unsafe DSearchResults* InitSearchResults(DSearchResults* a, int maxCount, int flags)
 	{
 		a->results = dtsSR_Alloc(maxCount, flags);
 		a->iCurrent = -1;
 		return a;
 	}
 
-	internal static unsafe int evm(DSearchResults* a, int iDoc)
+	internal static unsafe int GotoSearchResultsDoc(DSearchResults* a, int iDoc)
 	{
 		if (a == null || iDoc < 0 || dtsSR_GetDocInfo(a->results, iDoc, &a->item) == 0)
 		{

@@ -97,7 +97,7 @@ namespace evveVan.Engine
 			DFileConvertJob* convertJob = this.m_convertJob;
 			if (convertJob != null)
 			{
-				Module1.eay(&convertJob->errorInfo);
+				Module1.DestroyErrorInfo(&convertJob->errorInfo);
 				Module1.delete((void*)convertJob, 4792UL);
 				this.m_convertJob = null;
 			}
@@ -473,7 +473,7 @@ namespace evveVan.Engine
 				{
 					if (ptr != null)
 					{
-						ptr2 = Module1.fhj(ptr);
+						ptr2 = Module1.InitFileConvertJob(ptr);
 					}
 					else
 					{

@@ -112,7 +112,7 @@ namespace evveVan.Engine
 			dtsIndexCache* ptr = this.pCache;
 			if (ptr != null)
 			{
-				Module1.fji(ptr, 1U);
+				Module1.FreeIndexCache(ptr, 1U);
 				this.pCache = null;
 			}
 		}

@@ -30,7 +30,7 @@ namespace evveVan.Engine
 				{
 					if (ptr != null)
 					{
-						ptr2 = Module1.eaz(ptr, 100, 8192);
+						ptr2 = Module1.InitErrorInfo(ptr, 100, 8192);
 					}
 					else
 					{
@@ -96,7 +96,7 @@ namespace evveVan.Engine
 			dtsErrorInfo* ptr = this.pErrorInfo;
 			if (ptr != null)
 			{
-				Module1.erz(ptr, -1, s, 0L, 0L);
+				Module1.AddError(ptr, -1, s, 0L, 0L);
 			}
 			GC.KeepAlive(this);
 		}
@@ -146,8 +146,8 @@ namespace evveVan.Engine
 				return false;
 			}
 			this.bDone = false;
-			Module1.eay(this.pErrorInfo);
-			Module1.eaz(this.pErrorInfo, 100, 8192);
+			Module1.DestroyErrorInfo(this.pErrorInfo);
+			Module1.InitErrorInfo(this.pErrorInfo, 100, 8192);
 			DJobBase* job = (DJobBase*)Module1.AllocateRaw(16UL);
 			job->reportData = GCHandle.ToIntPtr(GCHandle.Alloc(this));
 			this.pJob = job;
@@ -186,7 +186,7 @@ namespace evveVan.Engine
 			if (options != null)
 			{
 				DOptions* value = options;
-				Module1.fhh(value);
+				Module1.DestroyOptions(value);
 				Module1.delete((void*)value, 7896UL);
 				this.pOptions = null;
 			}
@@ -194,7 +194,7 @@ namespace evveVan.Engine
 			if (ptr != null)
 			{
 				dtsErrorInfo* value2 = ptr;
-				Module1.eay(value2);
+				Module1.DestroyErrorInfo(value2);
 				Module1.delete((void*)value2, 120UL);
 				this.pErrorInfo = null;
 			}

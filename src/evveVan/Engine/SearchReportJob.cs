@@ -64,7 +64,7 @@ public partial class SearchReportJob : DisposableObject
       }
 
       dtsErrorInfo errorInfo;
-      Module1.eaz(&errorInfo, 100, 8192);
+      Module1.InitErrorInfo(&errorInfo, 100, 8192);
       List<IntPtr> strings = new List<IntPtr>();
       dtsSearchReportJob job = default(dtsSearchReportJob);
       job.callback.pReportCallBack = &Module1.ReportToErrorInfo;
@@ -103,7 +103,7 @@ public partial class SearchReportJob : DisposableObject
 
       Converters.FreeAll(strings);
       Errors.SetErrors(&errorInfo);
-      Module1.eay(&errorInfo);
+      Module1.DestroyErrorInfo(&errorInfo);
       GC.KeepAlive(this);
       return Errors.Count == 0;
     }
@@ -147,7 +147,7 @@ public partial class SearchReportJob : DisposableObject
       DSearchReportJob* job = m_job;
       if (job != null)
       {
-        Module1.eyk(job);
+        Module1.SelectAllReportItems(job);
       }
 
       GC.KeepAlive(this);
@@ -161,7 +161,7 @@ public partial class SearchReportJob : DisposableObject
       DSearchReportJob* job = m_job;
       if (job != null)
       {
-        Module1.eyl(job);
+        Module1.ClearReportSelections(job);
       }
 
       GC.KeepAlive(this);
@@ -181,7 +181,7 @@ public partial class SearchReportJob : DisposableObject
       DSearchReportJob* job = m_job;
       if (job != null)
       {
-        Module1.eym(job, iFirstItem, iLastItem);
+        Module1.SelectReportItems(job, iFirstItem, iLastItem);
       }
 
       GC.KeepAlive(this);

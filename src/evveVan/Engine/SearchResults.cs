@@ -32,7 +32,7 @@ namespace evveVan.Engine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool GetNthDoc(int iDoc)
 		{
-			if (Module1.evm(this.m_results, iDoc) < 0)
+			if (Module1.GotoSearchResultsDoc(this.m_results, iDoc) < 0)
 			{
 				GC.KeepAlive(this);
 				return false;
@@ -73,7 +73,7 @@ namespace evveVan.Engine
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.evg(ptr, 256, 0);
+					ptr2 = Module1.InitSearchResults(ptr, 256, 0);
 				}
 				else
 				{

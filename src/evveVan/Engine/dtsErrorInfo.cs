@@ -17,7 +17,7 @@ internal unsafe struct dtsErrorInfo
 
 internal partial class Module1
 {
-	internal static unsafe dtsErrorInfo* eaz(dtsErrorInfo* a, int maxMessages, int maxLength)
+	internal static unsafe dtsErrorInfo* InitErrorInfo(dtsErrorInfo* a, int maxMessages, int maxLength)
 	{
 		a->count = 0;
 		a->maxMessages = maxMessages;
@@ -29,7 +29,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void erz(dtsErrorInfo* a, int code, sbyte* message, long arg1, long arg2)
+	internal static unsafe void AddError(dtsErrorInfo* a, int code, sbyte* message, long arg1, long arg2)
 	{
 		int i = a->count;
 		if (i >= a->maxMessages)
@@ -43,7 +43,7 @@ internal partial class Module1
 		a->count = i + 1;
 	}
 
-	internal static unsafe void eay(dtsErrorInfo* a)
+	internal static unsafe void DestroyErrorInfo(dtsErrorInfo* a)
 	{
 		if (a->codes == null)
 		{
@@ -81,12 +81,12 @@ internal partial class Module1
 	{
 		if (m->command == dtsnJobError)
 		{
-			erz((dtsErrorInfo*)data, m->errorCode, m->text, (long)m->arg1, (long)m->arg2);
+			AddError((dtsErrorInfo*)data, m->errorCode, m->text, (long)m->arg1, (long)m->arg2);
 		}
 		return 0;
 	}
 
-	internal static unsafe string edn(sbyte* s)
+	internal static unsafe string StringFromUtf8(sbyte* s)
 	{
 		return Marshal.PtrToStringUTF8((IntPtr)s);
 	}

@@ -10,7 +10,7 @@ public struct dtsIndexCache
 
 internal partial class Module1
 {
-	internal static unsafe void fji(dtsIndexCache* a, uint flags)
+	internal static unsafe void FreeIndexCache(dtsIndexCache* a, uint flags)
 	{
 		dtsIndexCache_Free(a->cache);
 		a->cache = 0L;
