@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
-using g;
+using CrtImplementationDetails;
 
 class Module1
 {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 using vc.cppcli.modopts;
 using vc.cppcli.attributes.u;
-using g;
+using CrtImplementationDetails;
 
 namespace std
 {

@@ -7,7 +7,7 @@ using vc.cppcli.attributes.u;
 using vc.cppcli.attributes.ab;
 using Microsoft.VisualC;
 using vc.cppcli.modopts;
-using g;
+using CrtImplementationDetails;
 using vc.cppcli.attributes.ad;
 using vc.cppcli.attributes.av;
 using vc.cppcli.attributes.at;

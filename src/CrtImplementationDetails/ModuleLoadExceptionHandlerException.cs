@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-namespace g
+namespace CrtImplementationDetails
 {
   // Class Summary: It retains identical state to the ModuleLoadException object.  Its sole purpose is to hold the nested inner exception.
 

@@ -7,7 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 
-namespace g
+namespace CrtImplementationDetails
 {
 internal class ModuleUninitializer : Stack
 {

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-namespace g
+namespace CrtImplementationDetails
 {
 [Serializable]
 internal class ModuleLoadException : System.Exception
