@@ -4,10 +4,7 @@ internal class ApiObjectCounter
 	{
 		if ((uint)type <= (uint)ApiObjectCounter.ApiObjectType.otListIndexJob)
 		{
-			int[] array = ApiObjectCounter.count;
-			int num = (int)type;
-			int num2 = array[num] + 1;
-			array[num] = num2;
+			ApiObjectCounter.count[(int)type]++;
 		}
 	}
 
@@ -15,14 +12,11 @@ internal class ApiObjectCounter
 	{
 		if ((uint)type <= (uint)ApiObjectCounter.ApiObjectType.otListIndexJob)
 		{
-			int[] array = ApiObjectCounter.count;
-			int num = (int)type;
-			int num2 = array[num] - 1;
-			array[num] = num2;
+			ApiObjectCounter.count[(int)type]--;
 		}
 	}
 
-	protected static int[] count = new int[12];
+	protected static int[] count = new int[(int)ApiObjectCounter.ApiObjectType.otTypeCount];
 
 	public enum ApiObjectType
 	{
