@@ -19,22 +19,21 @@ namespace evveVan.Engine
 			try
 			{
 				this.name = aName;
-				JobErrorInfo jobErrorInfo = new JobErrorInfo();
-				this.m_errors = jobErrorInfo;
+				this.m_errors = new JobErrorInfo();
 				this.pJob = null;
 				this.pOptions = null;
 				dtsErrorInfo* ptr = (dtsErrorInfo*)Module1.AllocateRaw(120UL);
 				bool flag2 = false;
-				dtsErrorInfo* ptr2;
+				dtsErrorInfo* errorInfo;
 				try
 				{
 					if (ptr != null)
 					{
-						ptr2 = Module1.InitErrorInfo(ptr, 100, 8192);
+						errorInfo = Module1.InitErrorInfo(ptr, 100, 8192);
 					}
 					else
 					{
-						ptr2 = null;
+						errorInfo = null;
 					}
 					flag2 = true;
 				}
@@ -42,10 +41,10 @@ namespace evveVan.Engine
 				{
 					if (!flag2)
 					{
-						Module1.delete((void*)ptr, 120UL);
+						Module1.delete(ptr, 120UL);
 					}
 				}
-				this.pErrorInfo = ptr2;
+				this.pErrorInfo = errorInfo;
 				GC.KeepAlive(this);
 				flag = true;
 			}
@@ -133,7 +132,7 @@ namespace evveVan.Engine
 			if (job != null)
 			{
 				GCHandle.FromIntPtr(job->reportData).Free();
-				Module1.delete((void*)job, 16UL);
+				Module1.delete(job, 16UL);
 				this.pJob = null;
 			}
 		}
@@ -185,17 +184,15 @@ namespace evveVan.Engine
 			DOptions* options = this.pOptions;
 			if (options != null)
 			{
-				DOptions* value = options;
-				Module1.DestroyOptions(value);
-				Module1.delete((void*)value, 7896UL);
+				Module1.DestroyOptions(options);
+				Module1.delete(options, 7896UL);
 				this.pOptions = null;
 			}
 			dtsErrorInfo* ptr = this.pErrorInfo;
 			if (ptr != null)
 			{
-				dtsErrorInfo* value2 = ptr;
-				Module1.DestroyErrorInfo(value2);
-				Module1.delete((void*)value2, 120UL);
+				Module1.DestroyErrorInfo(ptr);
+				Module1.delete(ptr, 120UL);
 				this.pErrorInfo = null;
 			}
 		}
