@@ -68,16 +68,16 @@ namespace evveVan.Engine
 		{
 			DSearchResults* ptr = (DSearchResults*)Module1.AllocateRaw(960UL);
 			bool flag = false;
-			DSearchResults* ptr2;
+			DSearchResults* results;
 			try
 			{
 				if (ptr != null)
 				{
-					ptr2 = Module1.InitSearchResults(ptr, 256, 0);
+					results = Module1.InitSearchResults(ptr, 256, 0);
 				}
 				else
 				{
-					ptr2 = null;
+					results = null;
 				}
 				flag = true;
 			}
@@ -85,11 +85,11 @@ namespace evveVan.Engine
 			{
 				if (!flag)
 				{
-					Module1.delete((void*)ptr, 960UL);
+					Module1.delete(ptr, 960UL);
 				}
 			}
 			this.deleteResults();
-			this.m_results = ptr2;
+			this.m_results = results;
 			GC.KeepAlive(this);
 		}
 
@@ -114,7 +114,7 @@ namespace evveVan.Engine
 			if (results != null)
 			{
 				Module1.dtsSR_Free(results->results);
-				Module1.delete((void*)results, 960UL);
+				Module1.delete(results, 960UL);
 				this.m_results = null;
 			}
 			this.m_currentItem = null;
