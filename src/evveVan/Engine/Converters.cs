@@ -11,10 +11,9 @@ namespace evveVan.Engine
 	{
 		public unsafe static string MakeNetString(sbyte* s)
 		{
-			string text = null;
-			if (s == (sbyte*)0)
+			if (s == null)
 			{
-				return text;
+				return null;
 			}
 			return Module1.StringFromUtf8(s);
 		}
