@@ -70,20 +70,20 @@ namespace evveVan.Engine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool HasErrorCode(ErrorCodes aCode)
 		{
-			int num = 0;
-			int num2 = this.m_count;
-			if (0 < num2)
+			int i = 0;
+			int count = this.m_count;
+			if (0 < count)
 			{
 				int[] messageCodeTable = this.MessageCodeTable;
 				do
 				{
-					if (messageCodeTable[num] == (int)aCode)
+					if (messageCodeTable[i] == (int)aCode)
 					{
 						return true;
 					}
-					num++;
+					i++;
 				}
-				while (num < num2);
+				while (i < count);
 			}
 			return false;
 		}
