@@ -27,7 +27,7 @@ public partial class WordListBuilder : DisposableObject
       m_builder = (dtsWordListBuilder*)Module1.AllocateRaw(16UL);
       *(long*)m_builder = Module1.dtsWLB_Alloc();
       m_nthWordNum = -1;
-      ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otTypeFirst);
+      ApiObjectCounter.OnCreate(ApiObjectCounter.ApiObjectType.otWordListBuilder);
     }
 
     /// <summary>
@@ -254,7 +254,7 @@ public partial class WordListBuilder : DisposableObject
     
     private void OnObjectDeleted()
     {
-      ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otTypeFirst);
+      ApiObjectCounter.OnDelete(ApiObjectCounter.ApiObjectType.otWordListBuilder);
       GC.KeepAlive(this);
     }
 }
