@@ -54,8 +54,7 @@ public partial class WordListBuilder : DisposableObject
     /// </param>
     public void SetFilter(SearchFilter newFilter)
     {
-      SearchFilter searchFilter = newFilter;
-      m_searchFilter = searchFilter;
+      m_searchFilter = newFilter;
       applySearchFilter();
     }
 
@@ -212,13 +211,9 @@ public partial class WordListBuilder : DisposableObject
       dtsWordListBuilder* builder = m_builder;
       if (builder != null)
       {
-        dtsWordListBuilder* pdtsWordListBuilder = builder;
         m_builder = null;
-        if (pdtsWordListBuilder != null)
-        {
-          Module1.dtsWLB_Free(*(long*)pdtsWordListBuilder);
-          Module1.delete((void*)pdtsWordListBuilder, 16UL);
-        }
+        Module1.dtsWLB_Free(*(long*)builder);
+        Module1.delete(builder, 16UL);
       }
 
       GC.KeepAlive(this);
