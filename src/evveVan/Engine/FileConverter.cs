@@ -98,7 +98,7 @@ namespace evveVan.Engine
 			if (convertJob != null)
 			{
 				Module1.DestroyErrorInfo(&convertJob->errorInfo);
-				Module1.delete((void*)convertJob, 4792UL);
+				Module1.delete(convertJob, 4792UL);
 				this.m_convertJob = null;
 			}
 		}
@@ -466,29 +466,29 @@ namespace evveVan.Engine
 		{
 			if (this.m_convertJob == null)
 			{
-				CInternalApiConvertJob* ptr = (CInternalApiConvertJob*)Module1.AllocateRaw(4792UL);
-				bool flag = false;
-				CInternalApiConvertJob* ptr2;
+				CInternalApiConvertJob* memory = (CInternalApiConvertJob*)Module1.AllocateRaw(4792UL);
+				bool initialized = false;
+				CInternalApiConvertJob* job;
 				try
 				{
-					if (ptr != null)
+					if (memory != null)
 					{
-						ptr2 = Module1.InitFileConvertJob(ptr);
+						job = Module1.InitFileConvertJob(memory);
 					}
 					else
 					{
-						ptr2 = null;
+						job = null;
 					}
-					flag = true;
+					initialized = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!initialized)
 					{
-						Module1.delete((void*)ptr, 4792UL);
+						Module1.delete(memory, 4792UL);
 					}
 				}
-				this.m_convertJob = (DFileConvertJob*)ptr2;
+				this.m_convertJob = (DFileConvertJob*)job;
 			}
 			GC.KeepAlive(this);
 		}
