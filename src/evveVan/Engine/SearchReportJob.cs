@@ -132,8 +132,8 @@ public partial class SearchReportJob : DisposableObject
       if (job != null)
       {
         m_job = null;
-        Module1.delete((void*)job->selected, (ulong)job->count + 1UL);
-        Module1.delete((void*)job, 24UL);
+        Module1.delete(job->selected, (ulong)job->count + 1UL);
+        Module1.delete(job, 24UL);
       }
 
       GC.KeepAlive(this);
