@@ -149,9 +149,9 @@ public partial class WordListBuilder : DisposableObject
     /// C++ helper for managed virtual 
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {
