@@ -469,7 +469,7 @@ namespace evveVan.Engine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsThreadDone () 
 		{
-            return (Byte)( ( IsThreadDoneImp() && m_resultsReady ) ? 1 : 0 ) != 0 ;
+            return IsThreadDoneImp() && m_resultsReady ;
 		}
 
         /// <summary>If you search multiple times against the same index, you can increase search speed by using an index cache</summary>
@@ -552,9 +552,8 @@ namespace evveVan.Engine
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsThreadDoneWait ( int millisecondsToWait )
 		{
-			return		(     IsThreadDoneWaitImp ( millisecondsToWait )
-					&&   m_resultsReady	)
-					? true	:	false;
+			return		IsThreadDoneWaitImp ( millisecondsToWait )
+					&&   m_resultsReady	;
 		}
         /// <summary>Function cancels current search job</summary>
 		public void AbortThread ()
