@@ -116,10 +116,10 @@ namespace evveVan.Engine
         {
             get
             {
-                dtsSearchFilter* This	=  m_searchFilter	;
+                dtsSearchFilter* filter	=  m_searchFilter	;
                 int count;
-                if ( This !=	null			)
-					{ count	=	Module1.dtsSF_GetIndexCount ( *	( Int64 *	)	This	);}
+                if ( filter !=	null			)
+					{ count	=	Module1.dtsSF_GetIndexCount ( *	( Int64 *	)	filter	);}
                 else
 					{ count	=	0;}
 				GC.KeepAlive ( this ) ;
@@ -196,20 +196,20 @@ namespace evveVan.Engine
 		{
 			dtsSearchFilter* searchFilter	=	m_searchFilter	;
 			if  (	searchFilter	!=	null	)
-			{	dtsSearchFilter* This		=	searchFilter	;
+			{
 					
 				m_searchFilter	=		null	;
 
-				if ( This	!=	null )
+				if ( searchFilter	!=	null )
 				{
-					if  (	*	( Int64 * )	This	!=	0	)
+					if  (	*	( Int64 * )	searchFilter	!=	0	)
 					{
 						ulong	apiSearchFilter			=
-								* (        ulong * )	This			;
-						* (        ulong * )	This	=	0	;
+								* (        ulong * )	searchFilter			;
+						* (        ulong * )	searchFilter	=	0	;
 						Module1.dtsSF_Free ( apiSearchFilter )	;
 					}
-					Module1.delete		(			This, 8	)	;
+					Module1.delete		(			searchFilter, 8	)	;
 				}
 				
 			}
