@@ -19,8 +19,7 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       base.GetObjectData(info, context);
-      System.Exception nestedException = NestedException;
-      info.AddValue("NestedException", (object)nestedException, typeof(System.Exception));
+      info.AddValue("NestedException", NestedException, typeof(System.Exception));
       GC.KeepAlive(this);
     }
 
@@ -28,17 +27,17 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 
     public override string ToString()
     {
-      string text;
+      string inner;
       if (InnerException != null)
-        text = InnerException.ToString();
+        inner = InnerException.ToString();
       else
-        text = String.Empty;
-      string text2;
+        inner = String.Empty;
+      string nested;
       if (NestedException != null)
-        text2 = NestedException.ToString();
+        nested = NestedException.ToString();
       else
-        text2 = String.Empty;
-      var args = new object[] { GetType(), (Message != null ? Message : String.Empty), text, text2 };
+        nested = String.Empty;
+      var args = new object[] { GetType(), (Message != null ? Message : String.Empty), inner, nested };
       String result = String.Format(formatString, args);
       GC.KeepAlive(this);
       return result;
