@@ -11,9 +11,9 @@ namespace std
 internal struct exception_ptr
 {
     [SpecialName]
-    public static unsafe void Destroy(exception_ptr* A_0)
+    public static unsafe void Destroy(exception_ptr* exceptionPtr)
     {
-      Module1.__ExceptionPtrDestroy((void*)A_0);
+      Module1.__ExceptionPtrDestroy(exceptionPtr);
     }
 
     private long _data;
