@@ -5,7 +5,7 @@ namespace vc.cppcli.attributes.av
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
   internal class CppInlineNamespaceAttribute : Attribute
   {
-    public CppInlineNamespaceAttribute(string A_0)
+    public CppInlineNamespaceAttribute(string ns)
     {
     }
   }
