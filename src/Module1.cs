@@ -38,7 +38,7 @@ internal partial class Module1
 
 	internal static unsafe int AddToStringSetProperty(DStringSetProperty* a, sbyte* s, int fCheckUnique)
 	{
-		return dpj(a, s, fCheckUnique);
+		return AddStringSetPropertyItem(a, s, fCheckUnique);
 	}
 
 	internal static unsafe int GetStringSetPropertyCount(DStringSetProperty* a)
@@ -374,14 +374,14 @@ internal partial class Module1
 	{
 		if (iPos >= 0 && iPos < *(int*)a)
 		{
-			return eij((DStringSet*)a, iPos);
+			return GetStringSetItem((DStringSet*)a, iPos);
 		}
 		return null;
 	}
 
 	internal static unsafe void ClearTokenizedFilename(TokenizedFilename* a)
 	{
-		ehw((DStringSet*)a);
+		ClearStringSet((DStringSet*)a);
 	}
 
 	internal static unsafe void AppendExtension(DWFilename* a, char* ext)
@@ -397,8 +397,8 @@ internal partial class Module1
 	{
 		if (!strIsBlank(f) && !strIsBlank(v))
 		{
-			dss(a, f, -1L);
-			dss(a, v, -1L);
+			AddStringSetItem(a, f, -1L);
+			AddStringSetItem(a, v, -1L);
 		}
 	}
 
@@ -414,7 +414,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool TryGetStringSetValue(DStringSet* a, sbyte* f, DString* v)
 	{
-		int keyIndex = eic(a, f);
+		int keyIndex = FindStringSetKey(a, f);
 		if (keyIndex < 0)
 		{
 			return false;
@@ -424,13 +424,13 @@ internal partial class Module1
 		{
 			return false;
 		}
-		ebw(v, eij(a, valueIndex));
+		ebw(v, GetStringSetItem(a, valueIndex));
 		return true;
 	}
 
 	internal static unsafe int GetStringSetInt(DStringSet* a, int i)
 	{
-		sbyte* str = eij(a, i);
+		sbyte* str = GetStringSetItem(a, i);
 		if (strIsBlank(str))
 		{
 			return -1;
@@ -450,7 +450,7 @@ internal partial class Module1
 		{
 			while (true)
 			{
-				sbyte* item = eij(a, index);
+				sbyte* item = GetStringSetItem(a, index);
 				if (Ascii_stricmp(s, item) == 0)
 				{
 					break;
@@ -473,7 +473,7 @@ internal partial class Module1
 		{
 			do
 			{
-				dss(a, eij(other, index), -1L);
+				AddStringSetItem(a, GetStringSetItem(other, index), -1L);
 				index++;
 			}
 			while (index < *(int*)other);
@@ -495,8 +495,8 @@ internal partial class Module1
 	{
 		if (!strIsBlank(f) && !strIsBlank(v))
 		{
-			ejp(a, f, -1L);
-			ejp(a, v, -1L);
+			AddWStringSetItem(a, f, -1L);
+			AddWStringSetItem(a, v, -1L);
 		}
 	}
 
@@ -514,7 +514,7 @@ internal partial class Module1
 					eoo(dest, delimiter);
 				}
 				int quoted;
-				if (wcschr(ejx(a, index), delimiter) != null)
+				if (wcschr(GetWStringSetItem(a, index), delimiter) != null)
 				{
 					quoted = 1;
 					if (quote != 0)
@@ -526,7 +526,7 @@ internal partial class Module1
 				{
 					quoted = 0;
 				}
-				char* ws = ejx(a, index);
+				char* ws = GetWStringSetItem(a, index);
 				eor(dest, ws);
 				if (quoted != 0 && quote != 0)
 				{
@@ -550,7 +550,7 @@ internal partial class Module1
 		{
 			while (true)
 			{
-				if (_wcsicmp(s, ejx(a, index)) == 0)
+				if (_wcsicmp(s, GetWStringSetItem(a, index)) == 0)
 				{
 					break;
 				}
@@ -572,7 +572,7 @@ internal partial class Module1
 		{
 			do
 			{
-				ejp(a, ejx(other, index), -1L);
+				AddWStringSetItem(a, GetWStringSetItem(other, index), -1L);
 				index++;
 			}
 			while (index < *(int*)other);

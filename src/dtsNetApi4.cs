@@ -339,7 +339,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyStringSetItem(DStringSetProperty* a, int i, DString* dest)
 	{
-		Module1.ebw(dest, Module1.eij((DStringSet*)a, i));
+		Module1.ebw(dest, Module1.GetStringSetItem((DStringSet*)a, i));
 	}
 
 	internal unsafe static int FindStringSetIndex(DStringSetProperty* a, sbyte* fn)
@@ -349,7 +349,7 @@ internal partial class Module1
 		{
 			do
 			{
-				if (Module1._stricmp(fn, Module1.eij((DStringSet*)a, index)) == 0)
+				if (Module1._stricmp(fn, Module1.GetStringSetItem((DStringSet*)a, index)) == 0)
 				{
 					return index;
 				}
@@ -367,7 +367,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetStringSetItemText(DStringSetProperty* a, int i)
 	{
-		return Module1.eij((DStringSet*)a, i);
+		return Module1.GetStringSetItem((DStringSet*)a, i);
 	}
 
 	internal unsafe static DStringProperty* AssignStringProperty(DStringProperty* dest, DStringProperty* other)
