@@ -100,7 +100,7 @@ internal partial class Module1
 
 	internal static unsafe DString* AppendChar(DString* a, sbyte c)
 	{
-		dst(a, c);
+		AppendCharToDString(a, c);
 		return a;
 	}
 
@@ -168,7 +168,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ContainsSubstring(DString* a, sbyte* substr)
 	{
-		return (ecc(a, substr, 0L) >= 0L) ? true : false;
+		return (IndexOfSubstring(a, substr, 0L) >= 0L) ? true : false;
 	}
 
 	internal static unsafe HexNum* HexNumFromLong(HexNum* a, long v)
@@ -234,13 +234,13 @@ internal partial class Module1
 
 	internal static unsafe void SetDStringProperty(DStringProperty* a, sbyte* s)
 	{
-		eav(a, s);
+		SetStringPropertyText(a, s);
 	}
 
 	internal static unsafe DStringProperty* SetDStringPropertyAndInit(DStringProperty* a, sbyte* other)
 	{
-		eav(a, other);
-		dpf(a);
+		SetStringPropertyText(a, other);
+		UpdateStringProperty(a);
 		return a;
 	}
 
@@ -301,20 +301,20 @@ internal partial class Module1
 
 	internal static unsafe void AppendDateString(DString* a, int y, int m, int d, sbyte sep)
 	{
-		edq(a, y, 4);
-		dst(a, sep);
-		edq(a, m, 2);
-		dst(a, sep);
-		edq(a, d, 2);
+		AppendPaddedInt(a, y, 4);
+		AppendCharToDString(a, sep);
+		AppendPaddedInt(a, m, 2);
+		AppendCharToDString(a, sep);
+		AppendPaddedInt(a, d, 2);
 	}
 
 	internal static unsafe void AppendTimeString(DString* a, int h, int m, int s)
 	{
-		edq(a, h, 2);
-		dst(a, 58);
-		edq(a, m, 2);
-		dst(a, 58);
-		edq(a, s, 2);
+		AppendPaddedInt(a, h, 2);
+		AppendCharToDString(a, 58);
+		AppendPaddedInt(a, m, 2);
+		AppendCharToDString(a, 58);
+		AppendPaddedInt(a, s, 2);
 	}
 
 	internal static unsafe void ResetDWString(DWString* a)
@@ -325,7 +325,7 @@ internal partial class Module1
 
 	internal static unsafe DWString* AppendIntToDWStringChain(DWString* a, int i)
 	{
-		efa(a, i);
+		AppendIntToDWString(a, i);
 		return a;
 	}
 
@@ -338,7 +338,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HasPathSeparator(DFilename* a)
 	{
-		if (!dxd((DString*)a, (sbyte)92) && !dxd((DString*)a, (sbyte)47))
+		if (!ContainsChar((DString*)a, (sbyte)92) && !ContainsChar((DString*)a, (sbyte)47))
 		{
 			return false;
 		}
@@ -388,9 +388,9 @@ internal partial class Module1
 	{
 		if (*(ushort*)ext != 46)
 		{
-			eoo((DWString*)a, '.');
+			AppendCharToDWString((DWString*)a, '.');
 		}
-		eor((DWString*)a, ext);
+		AppendToDWString((DWString*)a, ext);
 	}
 
 	internal static unsafe void AddStringPair(DStringSet* a, sbyte* f, sbyte* v)
@@ -424,7 +424,7 @@ internal partial class Module1
 		{
 			return false;
 		}
-		ebw(v, GetStringSetItem(a, valueIndex));
+		AssignDString(v, GetStringSetItem(a, valueIndex));
 		return true;
 	}
 
@@ -511,7 +511,7 @@ internal partial class Module1
 			{
 				if (index > 0)
 				{
-					eoo(dest, delimiter);
+					AppendCharToDWString(dest, delimiter);
 				}
 				int quoted;
 				if (wcschr(GetWStringSetItem(a, index), delimiter) != null)
@@ -519,7 +519,7 @@ internal partial class Module1
 					quoted = 1;
 					if (quote != 0)
 					{
-						eoo(dest, quote);
+						AppendCharToDWString(dest, quote);
 					}
 				}
 				else
@@ -527,10 +527,10 @@ internal partial class Module1
 					quoted = 0;
 				}
 				char* ws = GetWStringSetItem(a, index);
-				eor(dest, ws);
+				AppendToDWString(dest, ws);
 				if (quoted != 0 && quote != 0)
 				{
-					eoo(dest, quote);
+					AppendCharToDWString(dest, quote);
 				}
 				index++;
 			}
@@ -810,7 +810,7 @@ internal partial class Module1
 
 	internal static unsafe DWString* AppendWideChar(DWString* a, sbyte c)
 	{
-		eoo(a, (char)(ushort)c);
+		AppendCharToDWString(a, (char)(ushort)c);
 		return a;
 	}
 
@@ -881,7 +881,7 @@ internal partial class Module1
 
 	internal static unsafe DWString* AppendWideChar(DWString* a, [MarshalAs(UnmanagedType.U2)] char wc)
 	{
-		eoo(a, wc);
+		AppendCharToDWString(a, wc);
 		return a;
 	}
 
@@ -892,7 +892,7 @@ internal partial class Module1
 
 	internal static unsafe DWString* AppendWideString(DWString* a, char* ws)
 	{
-		eor(a, ws);
+		AppendToDWString(a, ws);
 		return a;
 	}
 
@@ -918,7 +918,7 @@ internal partial class Module1
 
 	internal static unsafe DString* AppendChar(DString* a, byte c)
 	{
-		dst(a, (sbyte)c);
+		AppendCharToDString(a, (sbyte)c);
 		return a;
 	}
 

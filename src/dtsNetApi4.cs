@@ -251,8 +251,8 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseStringProperty(DStringProperty* a, void* hStr, int fReleaseHandle)
 	{
-		Module1.fde((DString*)a, hStr, fReleaseHandle);
-		Module1.dpf(a);
+		Module1.AssignDStringFromHandle((DString*)a, hStr, fReleaseHandle);
+		Module1.UpdateStringProperty(a);
 	}
 
 	internal unsafe static void OnOutputBegin(DOutputBase* a)
@@ -339,7 +339,7 @@ internal partial class Module1
 
 	internal unsafe static void CopyStringSetItem(DStringSetProperty* a, int i, DString* dest)
 	{
-		Module1.ebw(dest, Module1.GetStringSetItem((DStringSet*)a, i));
+		Module1.AssignDString(dest, Module1.GetStringSetItem((DStringSet*)a, i));
 	}
 
 	internal unsafe static int FindStringSetIndex(DStringSetProperty* a, sbyte* fn)
@@ -372,8 +372,8 @@ internal partial class Module1
 
 	internal unsafe static DStringProperty* AssignStringProperty(DStringProperty* dest, DStringProperty* other)
 	{
-		Module1.ebw((DString*)dest, (DString*)other);
-		Module1.dpf(dest);
+		Module1.AssignDString((DString*)dest, (DString*)other);
+		Module1.UpdateStringProperty(dest);
 		return dest;
 	}
 
@@ -874,6 +874,6 @@ internal partial class Module1
 
 	internal unsafe static void SetStringPropertyFromChars(DStringProperty* a, char* s)
 	{
-		Module1.fiw(a, s);
+		Module1.SetStringPropertyWideText(a, s);
 	}
 }
