@@ -90,12 +90,12 @@ internal partial class Module1
 
 	internal static unsafe void CloseFd(FdHandle* a)
 	{
-		drn(a);
+		DestroyFdHandle(a);
 	}
 
 	internal static unsafe void CloseFj(FjHandle* a)
 	{
-		dsl(a);
+		DestroyFjHandle(a);
 	}
 
 	internal static unsafe DString* AppendChar(DString* a, sbyte c)
@@ -210,22 +210,22 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseUtf8Stream(Utf8Handle* a)
 	{
-		ean(a);
+		DestroyUtf8Handle(a);
 	}
 
 	internal static unsafe void ReleaseMemoryStream(MemoryStreamHandle* a)
 	{
-		dpb(a);
+		DestroyMemoryStreamHandle(a);
 	}
 
 	internal static unsafe void CloseFileStream(FileStreamHandle* a)
 	{
-		dow(a);
+		DestroyFileStreamHandle(a);
 	}
 
 	internal static unsafe void ReleaseFgStream(FgHandle* a)
 	{
-		dry(a);
+		DestroyFgHandle(a);
 	}
 
 	internal static unsafe void NoOpDataSource(DDataSourceBase* a)

@@ -139,7 +139,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseJobThread(DJobThread* item)
 	{
-		Module1.ezd(item, 0);
+		Module1.FreeJobThread(item, 0);
 	}
 
 	internal unsafe static DCrashHandlerInfo* CopyCrashHandlerInfo(DCrashHandlerInfo* cInfo, dtsCrashHandlerInfo* cppInfo)
@@ -162,7 +162,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseLongHandle(LongHandle* a)
 	{
-		Module1.fbx(a);
+		Module1.DestroyLongHandle(a);
 	}
 
 	internal unsafe static dtsSearchFilter* GetSearchFilter(SearchFilterHandle* a)
@@ -172,7 +172,7 @@ internal partial class Module1
 
 	internal unsafe static void DisposeFilterHandle(SearchFilterHandle* a)
 	{
-		Module1.fai(a);
+		Module1.DestroySearchFilterHandle(a);
 	}
 
 	internal unsafe static DSearchResults* GetSearchResults(SearchResultsHandle* a)
@@ -187,7 +187,7 @@ internal partial class Module1
 
 	internal unsafe static void DisposeSearchResultsHandle(SearchResultsHandle* a)
 	{
-		Module1.fad(a);
+		Module1.DestroySearchResultsHandle(a);
 	}
 
 	internal unsafe static void* FreeSearchFilterOwned(dtsSearchFilter* filter, uint flags)
@@ -294,7 +294,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseSearchResultsHandle(DSearchResults* a)
 	{
-		Module1.evj(a);
+		Module1.DestroySearchResults(a);
 	}
 
 	internal unsafe static int AddIndexToFilter(dtsSearchFilter* filter, sbyte* indexPath)
@@ -362,7 +362,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseBlock(BlockHandle* a)
 	{
-		Module1.fcq(a);
+		Module1.DestroyBlockHandle(a);
 	}
 
 	internal unsafe static sbyte* GetStringSetItemText(DStringSetProperty* a, int i)
@@ -545,7 +545,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseFileDescriptor(FileDescriptorHandle* item)
 	{
-		Module1.drg(item);
+		Module1.DestroyFileDescriptorHandle(item);
 	}
 
 	[SecuritySafeCritical]
@@ -606,7 +606,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseJobStatus(JobStatusHandle* a)
 	{
-		Module1.fmu(a);
+		Module1.DestroyJobStatusHandle(a);
 	}
 
 	[SecuritySafeCritical]
@@ -864,7 +864,7 @@ internal partial class Module1
 
 	internal unsafe static void* DisposeCJobStatus(InternalApiIndexJob.CJobStatus* status, uint flags)
 	{
-		Module1.fjz(status);
+		Module1.DestroyJobStatus(status);
 		if ((flags & 1U) != 0U)
 		{
 			Module1.delete(status, 984UL);

@@ -9,7 +9,7 @@ internal unsafe struct NativeBlock
   private long pad0;				//	size 8 offset 0
   #endregion
   #endregion
-  public static unsafe void ReleaseNative ( NativeBlock* block ) {               Module1.fqm(block); }
+  public static unsafe void ReleaseNative ( NativeBlock* block ) {               Module1.FreeNativeBlock(block); }
 }
 /// <summary>Internal</summary>
 [StructLayout ( LayoutKind.Sequential, Size =8 )]
@@ -32,5 +32,5 @@ internal unsafe struct NativeRef
     private long pad0;				//	size 8 offset 0
     #endregion
     #endregion
-    public static unsafe void ReleaseNative ( NativeRef* reference ) { Module1.fqh(reference); }
+    public static unsafe void ReleaseNative ( NativeRef* reference ) { Module1.FreeNativeRef(reference); }
 }
