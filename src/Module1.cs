@@ -694,7 +694,7 @@ internal partial class Module1
 		{
 			if (_Bytes >= 4096)
 			{
-				return emk(_Bytes);
+				return AllocateManuallyVectorAligned(_Bytes);
 			}
 			return AllocateRaw(_Bytes);
 		}
@@ -713,7 +713,7 @@ internal partial class Module1
 		{
 			if (_Count >= 4096)
 			{
-				result = emk(_Count);
+				result = AllocateManuallyVectorAligned(_Count);
 			}
 			else
 			{
@@ -898,7 +898,7 @@ internal partial class Module1
 
 	internal static unsafe char* wcsstr(char* _String, char* _SubStr)
 	{
-		return gvv(_String, _SubStr);
+		return FindWideSubstring(_String, _SubStr);
 	}
 
 	internal static unsafe long GetFsLength(FjHandle* a)
@@ -924,12 +924,12 @@ internal partial class Module1
 
 	internal static unsafe sbyte* strstr(sbyte* _String, sbyte* _SubString)
 	{
-		return gvw(_String, _SubString);
+		return FindSubstring(_String, _SubString);
 	}
 
 	internal static unsafe sbyte* strchr(sbyte* _String, int _Ch)
 	{
-		return gvx(_String, _Ch);
+		return FindChar(_String, _Ch);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

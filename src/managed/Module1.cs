@@ -9,6 +9,6 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static delegate*<void*> GetFunctionPointerFromToken(delegate*<void*> methodToken)
 	{
-		return (delegate*<void*>)Module1.fwn().ResolveMethodHandle((int)(nint)methodToken).GetFunctionPointer().ToPointer();
+		return (delegate*<void*>)Module1.GetThisModuleHandle().ResolveMethodHandle((int)(nint)methodToken).GetFunctionPointer().ToPointer();
 	}
 }
