@@ -128,13 +128,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool FileExists(sbyte* fn)
 	{
-		return (dvh(fn) != uint.MaxValue) ? true : false;
+		return (GetFileAttributesNarrow(fn) != uint.MaxValue) ? true : false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsReadOnlyFile(sbyte* fn)
 	{
-		uint attributes = dvh(fn);
+		uint attributes = GetFileAttributesNarrow(fn);
 		if (attributes == uint.MaxValue)
 		{
 			return false;
@@ -161,7 +161,7 @@ internal partial class Module1
 
 	internal static unsafe dtsFileDate* CopyFileDate(dtsFileDate* a, dtsFileDate* other)
 	{
-		dsu(a, other);
+		AssignFileDate(a, other);
 		return a;
 	}
 
@@ -979,7 +979,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsFileDateDifferent(dtsFileDate* a, dtsFileDate* other)
 	{
-		return (epd(a, other) ? false : true) ? true : false;
+		return (AreFileDatesEqual(a, other) ? false : true) ? true : false;
 	}
 
 	internal static unsafe dtsIndexJob* CopyIndexJob(dtsIndexJob* a, dtsIndexJob* other)

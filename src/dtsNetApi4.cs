@@ -144,7 +144,7 @@ internal partial class Module1
 
 	internal unsafe static DCrashHandlerInfo* CopyCrashHandlerInfo(DCrashHandlerInfo* cInfo, dtsCrashHandlerInfo* cppInfo)
 	{
-		Module1.ezm(cInfo, cppInfo);
+		Module1.InitCrashHandlerInfo(cInfo, cppInfo);
 		return cInfo;
 	}
 
@@ -398,13 +398,13 @@ internal partial class Module1
 
 	internal unsafe static dtsInputStream* CopyInputStream(dtsInputStream* cpp, dtsInputStream* other)
 	{
-		Module1.fgl(cpp, other, 74);
+		Module1.CopyInputStreamSized(cpp, other, 74);
 		return cpp;
 	}
 
 	internal unsafe static dtsFileInfo* CopyFileInfo(dtsFileInfo* cpp, dtsFileInfo* other)
 	{
-		Module1.fgo(cpp, other, 1622);
+		Module1.CopyFileInfoSized(cpp, other, 1622);
 		return cpp;
 	}
 

@@ -13,7 +13,7 @@ namespace std
 		{
 			if (target != null)
 			{
-				Module1.gvs(target, source);
+				Module1.CopyNativeBuffer(target, source);
 			}
 		}
 
