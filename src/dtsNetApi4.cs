@@ -13,7 +13,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -23,7 +23,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -33,7 +33,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -43,7 +43,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -53,7 +53,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -63,7 +63,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -73,7 +73,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -83,7 +83,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -93,7 +93,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -103,7 +103,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -192,7 +192,6 @@ internal partial class Module1
 
 	internal unsafe static void* FreeSearchFilterOwned(dtsSearchFilter* filter, uint flags)
 	{
-		void* result;
 		if (*(long*)filter != 0L)
 		{
 			ulong handle = (ulong)(*(long*)filter);
@@ -203,8 +202,7 @@ internal partial class Module1
 		{
 			Module1.delete(filter, 8UL);
 		}
-		result = filter;
-		return result;
+		return filter;
 	}
 
 	internal unsafe static void ClearSearchFilter(dtsSearchFilter* filter)
@@ -234,8 +232,8 @@ internal partial class Module1
 
 	internal unsafe static PadHexNum* FormatHexNumber(PadHexNum* cString, int v, long nChars, [MarshalAs(UnmanagedType.U1)] bool bCaps)
 	{
-		long num = (nChars <= 63L) ? nChars : 63L;
-		Module1.strFormatNumI32(v, (sbyte*)cString, num, 48, 16);
+		long charCount = (nChars <= 63L) ? nChars : 63L;
+		Module1.strFormatNumI32(v, (sbyte*)cString, charCount, 48, 16);
 		if (bCaps)
 		{
 			Module1.Ascii_strupr((sbyte*)cString);
@@ -455,7 +453,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
@@ -465,7 +463,7 @@ internal partial class Module1
 		int destSize = (savedSize == 0) ? defaultSize : savedSize;
 		int sourceSize = (*(int*)source == 0) ? defaultSize : *(int*)source;
 		long copySize = Math.Min((long)destSize, (long)sourceSize);
-		Module1.memmove((void*)dest, (void*)source, (ulong)copySize);
+		Module1.memmove(dest, source, (ulong)copySize);
 		*(int*)dest = savedSize;
 	}
 
