@@ -56,21 +56,21 @@ internal partial class Module1
 	{
 		if (oldSize > 0L)
 		{
-			long num = oldSize * 2 + 0;
-			newSize = ((newSize >= num) ? newSize : num);
-			if (newSize > 512 + 0)
+			long doubledSize = oldSize * 2;
+			newSize = ((newSize >= doubledSize) ? newSize : doubledSize);
+			if (newSize > 512)
 			{
-				if (newSize < 1024 + 0)
+				if (newSize < 1024)
 				{
 					newSize = 1024L;
 				}
-				else if (newSize < 2048 + 0)
+				else if (newSize < 2048)
 				{
 					newSize = 2048L;
 				}
 				else
 				{
-					newSize = ((newSize >= 4096 + 0) ? newSize : 4096L);
+					newSize = ((newSize >= 4096) ? newSize : 4096L);
 				}
 			}
 		}
@@ -357,7 +357,7 @@ internal partial class Module1
 
 	internal static unsafe int IsBareFilename(char* s)
 	{
-		char first = (char)(*(ushort*)s);
+		char first = *s;
 		if (first == '\\' || first == '/')
 		{
 			return 0;
@@ -386,7 +386,7 @@ internal partial class Module1
 
 	internal static unsafe void AppendExtension(DWFilename* a, char* ext)
 	{
-		if (*(ushort*)ext != 46)
+		if (*ext != 46)
 		{
 			AppendCharToDWString((DWString*)a, '.');
 		}
@@ -502,8 +502,7 @@ internal partial class Module1
 
 	internal static unsafe void JoinWStringSet(DWStringSet* a, DWString* dest, [MarshalAs(UnmanagedType.U2)] char delimiter, [MarshalAs(UnmanagedType.U2)] char quote)
 	{
-		char effectiveDelimiter = ((delimiter == '\0') ? ' ' : delimiter);
-		delimiter = effectiveDelimiter;
+		delimiter = ((delimiter == '\0') ? ' ' : delimiter);
 		int index = 0;
 		if (0 < *(int*)a)
 		{
@@ -526,8 +525,7 @@ internal partial class Module1
 				{
 					quoted = 0;
 				}
-				char* ws = GetWStringSetItem(a, index);
-				AppendToDWString(dest, ws);
+				AppendToDWString(dest, GetWStringSetItem(a, index));
 				if (quoted != 0 && quote != 0)
 				{
 					AppendCharToDWString(dest, quote);
@@ -729,15 +727,14 @@ internal partial class Module1
 
 	internal static unsafe sbyte* AllocateArrayFromPointer(std.ha* _Al, ulong* _Count)
 	{
-		return AllocateArray(_Al, (ulong)(*(long*)_Count));
+		return AllocateArray(_Al, *_Count);
 	}
 
 	internal static unsafe sbyte* AllocateArrayWithCapacity(std.ha* _Al, ulong* _Capacity)
 	{
-		*(long*)_Capacity = *(long*)_Capacity + 1;
-		ulong count = (ulong)(*(long*)_Capacity);
-		sbyte* result = AllocateArray(_Al, count);
-		*(long*)_Capacity = *(long*)_Capacity + -1;
+		*_Capacity = *_Capacity + 1;
+		sbyte* result = AllocateArray(_Al, *_Capacity);
+		*_Capacity = *_Capacity - 1;
 		return result;
 	}
 
@@ -758,7 +755,7 @@ internal partial class Module1
 
 	internal static unsafe void AssignPointer(sbyte** _Obj, sbyte** _Val)
 	{
-		*(long*)_Obj = *(long*)_Val;
+		*_Obj = *_Val;
 	}
 
 	internal static unsafe sbyte* IdentityPointerSbyte(sbyte* _Ptr)
@@ -996,13 +993,13 @@ internal partial class Module1
 
 	internal static unsafe void ClampToRange(int* val, int lowBound, int highBound)
 	{
-		if (*(int*)val < lowBound)
+		if (*val < lowBound)
 		{
-			*(int*)val = lowBound;
+			*val = lowBound;
 		}
-		if (*(int*)val > highBound)
+		if (*val > highBound)
 		{
-			*(int*)val = highBound;
+			*val = highBound;
 		}
 	}
 
@@ -1013,13 +1010,13 @@ internal partial class Module1
 
 	internal static unsafe void ClampIntToRange(int* val, int lowBound, int highBound)
 	{
-		if (*(int*)val < lowBound)
+		if (*val < lowBound)
 		{
-			*(int*)val = lowBound;
+			*val = lowBound;
 		}
-		if (*(int*)val > highBound)
+		if (*val > highBound)
 		{
-			*(int*)val = highBound;
+			*val = highBound;
 		}
 	}
 
