@@ -21,8 +21,7 @@ internal unsafe partial class Module1
 
     internal static int dtssStringGetText(long h, sbyte* buf, int bufSize)
     {
-        EngineString s = Native.Get<EngineString>(h);
-        return s == null ? Native.CopyBytes(Array.Empty<byte>(), buf, bufSize) : Native.CopyBytes(s.Utf8, buf, bufSize);
+        return Native.CopyBytes(Native.Get<EngineString>(h)?.Utf8 ?? Array.Empty<byte>(), buf, bufSize);
     }
 
     internal static void dtssStringDelete(long h) => Native.FreeHandle(h);
