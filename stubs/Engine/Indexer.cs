@@ -215,7 +215,7 @@ namespace EngineStandIn
             writer = null;
         }
 
-        private bool Abort()
+        private bool Aborted()
         {
             int a = r.CheckForAbort();
             if (a == -2)
@@ -300,7 +300,7 @@ namespace EngineStandIn
             var toIndex = new List<FileInfo>();
             foreach (string file in files)
             {
-                if (Abort())
+                if (Aborted())
                     return;
                 var fi = new FileInfo(file);
                 docs.TryGetValue(FileKey(file), out Entry old);
@@ -316,7 +316,7 @@ namespace EngineStandIn
             filesToIndex = (uint)toIndex.Count;
             foreach (FileInfo fi in toIndex)
             {
-                if (Abort())
+                if (Aborted())
                     return;
                 AddFile(fi);
                 filesRead++;
@@ -353,7 +353,7 @@ namespace EngineStandIn
             IntPtr data = job->callback.pReportData;
             dtsDataSourceDoc doc = default;
             next(data, 0, &doc);
-            while (!Abort())
+            while (!Aborted())
             {
                 doc = default;
                 if (next(data, 1, &doc) == 0)
@@ -503,7 +503,7 @@ namespace EngineStandIn
                 }
                 foreach (StoredDoc d in s.Docs())
                 {
-                    if (Abort())
+                    if (Aborted())
                         break;
                     Store(d, DocKey(d.Name, d.IsFile), true);
                 }
