@@ -237,13 +237,13 @@ mIndexesToMerge       ;
 		private
 System.String
 mCreateCompatibleIndexPath;
-		private void OnDesignerInit ()
+		private void OnDestroy ()
 		{
 			mDataSourceToIndex =  null ;
 			ApiObjectCounter.OnDelete ( ApiObjectCounter.ApiObjectType.otIndexJob
 			)				            ;
 			GC.KeepAlive ( this );
-		}	//	OnDesignerInit
+		}	//	OnDestroy
 
 		protected unsafe CApiIndexJobForNet*  indexJob ;		//	implementation
 
@@ -421,7 +421,7 @@ mCreateCompatibleIndexPath;
 			{
 				try
 				{
-						OnDesignerInit ();
+						OnDestroy ();
 				}
 				finally
 				{	base . Dispose ( true )	;

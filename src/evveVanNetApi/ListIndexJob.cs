@@ -108,9 +108,9 @@ bool mOutputToString;
 		System.Int32		mOutputStringMaxSize	;
 
 
-		private void OnDesignerInit ()
+		private void OnDestroy ()
 		{
-		}	//	OnDesignerInit
+		}	//	OnDestroy
 
 		/// <summary>Creates a list index job</summary>
 		public unsafe ListIndexJob ()

@@ -6,12 +6,12 @@ namespace evveVan.Engine
     /// <summary>Managed options wrapper class</summary>
 	public class Options : IDisposable
 	{
-		private void OnDesignerInit ()
+		private void OnDestroy ()
 		{
 			ApiObjectCounter.OnDelete ( ApiObjectCounter.ApiObjectType.otOptions
 			)		;
 			GC.KeepAlive ( this );
-		}	//	OnDesignerInit
+		}	//	OnDestroy
         /// <summary>Set TextFlags to manage indexing options</summary>
 		public TextFlags			TextFlags
 		{ get { return	mTextFlags	; }

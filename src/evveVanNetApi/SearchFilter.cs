@@ -19,12 +19,12 @@ namespace evveVan.Engine
 			)				            ;
 		}
 
-		private void OnDesignerInit ()
+		private void OnDestroy ()
 		{
 			ApiObjectCounter.OnDelete ( ApiObjectCounter.ApiObjectType.otSearchFilter
 			)				            ;
 			DisposeUnmanagedItems();
-		}	//	OnDesignerInit
+		}	//	OnDestroy
         /// <summary>Select all documents</summary>
         /// <param name="whichIndex">If searched on multiple indexes, need to specify index</param>
 		public unsafe void SelectAll(int whichIndex)

@@ -596,7 +596,7 @@ namespace evveVan.Engine
 					}
 				}
 
-		private unsafe void OnDesignerInit ()
+		private unsafe void OnDestroy ()
 		{	IndexesToSearch			=	null	;
 			IncludeFilters			=	null	;
 			ExcludeFilters			=	null	;
@@ -616,7 +616,7 @@ namespace evveVan.Engine
 			{
 				try
 				{
-					OnDesignerInit ();
+					OnDestroy ();
 				}
 				finally
 				{	base . Dispose ( true );}
