@@ -66,26 +66,26 @@ namespace evveVan.Engine
 
 		public unsafe void Empty()
 		{
-			DSearchResults* ptr = (DSearchResults*)Module1.AllocateRaw(960UL);
-			bool flag = false;
+			DSearchResults* memory = (DSearchResults*)Module1.AllocateRaw(960UL);
+			bool initialized = false;
 			DSearchResults* results;
 			try
 			{
-				if (ptr != null)
+				if (memory != null)
 				{
-					results = Module1.InitSearchResults(ptr, 256, 0);
+					results = Module1.InitSearchResults(memory, 256, 0);
 				}
 				else
 				{
 					results = null;
 				}
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
-					Module1.delete(ptr, 960UL);
+					Module1.delete(memory, 960UL);
 				}
 			}
 			this.deleteResults();
